@@ -5,10 +5,13 @@ using System.Windows.Forms;
 namespace 極窓Mobile
 {
     /// <summary>
-    /// Has no members, so it carries no state or behavior.
+    /// プログラムの開始点。FormMain を作って表示します。
     /// </summary>
     class ClassMain 
     {
-
+        static void Main()
+        {
+            Application.Run(new FormMain());
+        }
     }
 }

@@ -9,7 +9,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using NV.GMM;
+using GMM_SUB;
 
 
 namespace 極窓Mobile
