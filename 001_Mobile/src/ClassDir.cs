@@ -54,12 +54,14 @@ namespace 極窓Mobile
 		public string pSelect( TreeNode tnTemp )
 		{
 			/* 展開 */
+			m_trvDir.BeginUpdate();
 			for( int i = 0 ; i < tnTemp.Nodes.Count ; i++)
 			{
 				// Removing the device-name prefix turns the node path into a rooted path, e.g. "My
 				// Device\\Temp\\A" becomes "\\Temp\\A".
 				mGetSubfolders( tnTemp.Nodes[i].FullPath.Substring( m_strMyDevice.Length ), tnTemp.Nodes[i].Nodes, false );
 			}
+			m_trvDir.EndUpdate();
 			
 			return tnTemp.FullPath.Substring( m_strMyDevice.Length );
 		}
@@ -68,12 +70,14 @@ namespace 極窓Mobile
 		public string pExpand( TreeNode tnTemp )
 		{
 			/* 展開 */
+			m_trvDir.BeginUpdate();
 			for( int i = 0 ; i < tnTemp.Nodes.Count ; i++)
 			{
 				// This does the same work as pSelect, so a node is filled whether it is reached by
 				// selection or by expansion.
 				mGetSubfolders( tnTemp.Nodes[i].FullPath.Substring( m_strMyDevice.Length ), tnTemp.Nodes[i].Nodes, false );
 			}
+			m_trvDir.EndUpdate();
 			
 			return tnTemp.FullPath.Substring( m_strMyDevice.Length );
 		}

@@ -615,7 +615,7 @@ namespace 極窓Mobile {
 
 		private void mLanguage() {
 			// The language file is looked up in a Lng folder next to the executing assembly.
-			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Lng\\Japanese.ntlng";
+			string strPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Lng\\Japanese.ntlng";
 			ClassLanguage.gFileRead(strPath);
 
 			//タイトル

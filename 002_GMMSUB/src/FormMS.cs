@@ -765,7 +765,7 @@ namespace GMM_SUB
         private void mXmlLoad()
         {
             //実行ファイルパス
-            string appPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\極窓Mobile.xml"  ;
+            string appPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\極窓Mobile.xml"  ;
 
             //パスの読み込み
             if(!System.IO.File.Exists(appPath))

@@ -79,7 +79,7 @@ namespace GMM_SUB
             string strXml;
 
             // The settings file sits in the folder of the executing assembly.
-            strXml = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\極窓Mobile.xml";
+            strXml = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\極窓Mobile.xml";
             ClassNTMS objNT = new ClassNTMS();
             // Stored values are 1-based: combo index 0 is saved as 1, and mXmlLoad subtracts 1
             // again.
@@ -107,7 +107,7 @@ namespace GMM_SUB
             string strXml;
             ClassNTMS objNT;
 
-            strXml = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\極窓Mobile.xml";
+            strXml = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\極窓Mobile.xml";
             objNT = new ClassNTMS();
             if (System.IO.File.Exists(strXml))
             {
