@@ -13,7 +13,7 @@ using 極窓Mobile;
 /// </summary>
 public class FolderTests
 {
-    static FormMain OpenAt(string dir, int tab)
+    internal static FormMain OpenAt(string dir, int tab)
     {
         Environment.CurrentDirectory = "/";
         var main = new FormMain();
