@@ -88,7 +88,7 @@ namespace 極窓Mobile
 								mCompStr( strData, "MNU_FILE_INFO" , ref g_strMN_MNU_FILE_INFO );
 								mCompStr( strData, "MNU_FILE_OPEN" , ref g_strMN_MNU_FILE_OPEN );
 								mCompStr( strData, "MNU_FILE_MULTI" , ref g_strMN_MNU_FILE_MULTI );
-								mCompStr( strData, "MNU_FILE_MULTI_REPLAC" , ref g_strMN_MNU_FILE_MULTI_REPLACE );
+								mCompStr( strData, "MNU_FILE_MULTI_REPLACE" , ref g_strMN_MNU_FILE_MULTI_REPLACE );
 								mCompStr( strData, "MNU_FILE_MULTI_NUMBER" , ref g_strMN_MNU_FILE_MULTI_NUMBER );
 								mCompStr( strData, "MNU_FILE_MULTI_CONVERT" , ref g_strMN_MNU_FILE_MULTI_CONVERT );
 								mCompStr( strData, "MNU_FILE_END" , ref g_strMN_MNU_FILE_END );

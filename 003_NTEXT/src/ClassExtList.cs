@@ -369,7 +369,7 @@ namespace NT_EXT {
 	    //--------------------
 	    //   mp3
 	    //--------------------
-	    string strLimit = strBuff.Substring(0,1024) ;
+	    string strLimit = strBuff.Substring(0,Math.Min(1024,strBuff.Length)) ;
 
 	    if(ClassMain.pLeft(strBuff,4) == "FFFB" ||
 	       ClassMain.pLeft(strBuff,6) == "494433" ||
