@@ -104,4 +104,27 @@ public class FolderTests
             }
         }
     }
+
+    [Fact]
+    public void OpenStartsTheSelectedFileAndExitCloses()
+    {
+        using (var dir = new TempDir())
+        {
+            string marker = Path.Combine(dir.Path, "ran");
+            string script = dir.File("run.sh", Encoding.ASCII.GetBytes("#!/bin/sh\necho ok > " + marker + "\n"));
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            using (var main = OpenAt(dir.Path, 2))
+            {
+                var lsv = Ui.Control<ListView>(main, "lsvFile");
+                Assert.NotEqual(IntPtr.Zero, lsv.Handle);
+                lsv.Items.Cast<ListViewItem>().First(i => i.Text == "run.sh").Selected = true;
+                Assert.Empty(Ui.Run(() => Ui.Click(main, "mnuOpen_Click")));
+                for (int i = 0; i < 50 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(100);
+                Assert.True(File.Exists(marker));
+
+                Ui.Click(main, "mnuClose_Click");
+                Assert.True(main.IsDisposed);
+            }
+        }
+    }
 }

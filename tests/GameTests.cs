@@ -43,7 +43,7 @@ public class GameTests
 
     static string Xml()
     {
-        return Path.Combine(Path.GetDirectoryName(typeof(FormMS).Assembly.Location), "\u6975\u7a93Mobile.xml");
+        return Path.Combine(Path.GetDirectoryName(typeof(FormMS).Assembly.Location), ClassConst.p_cAPP_NAME + ".xml");
     }
 
     static int[] Near(int i, int n)
