@@ -21,7 +21,7 @@ public class CoreTests
             Directory.CreateDirectory(lng);
             File.WriteAllText(Path.Combine(lng, "Japanese.ntlng"), string.Join("\r\n",
                 "TITLE=before", "[common]", "TITLE=Title", "TAB_EXT=Ext", "[MAIN]", "tab_path=Path", "MNU_FILE=File", "MNU_FILE_INFO=Info",
-                "MNU_FILE_MULTI_REPLACE=Replace", "TITLE=late"));
+                "MNU_FILE_MULTI_REPLACE=Replace", "MNU_HELP_NP=NumPlace", "TITLE=late"));
             Environment.CurrentDirectory = "/";
             using (var main = new FormMain())
             {
@@ -31,6 +31,7 @@ public class CoreTests
                 Assert.Equal("File", Priv.Get<MenuItem>(main, "mnuFile").Text);
                 Assert.Equal("Info", Priv.Get<MenuItem>(main, "mnuRename").Text);
                 Assert.Equal("Replace", Priv.Get<MenuItem>(main, "mnuFileReplace").Text);
+                Assert.Equal("NumPlace", Priv.Get<MenuItem>(main, "mnuNP").Text);
             }
         }
         finally

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using NT_EXT;
@@ -33,6 +34,13 @@ public class ExtTests
             Ui.Click(main, "btnChange_Click");
             Assert.True(File.Exists(Path.Combine(dir.Path, "a.gif")));
             Assert.Equal("a.gif", lsv.Items[0].Text);
+
+            dir.File("b.dat", Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n"));
+            Priv.Call(main, "mGetExtList");
+            lsv.Items.Cast<ListViewItem>().First(i => i.Text == "b.dat").Selected = true;
+            Ui.Click(main, "btnCheck_Click");
+            Assert.Equal("pdf", Ui.Control<ComboBox>(main, "cboExt").Text);
+            Assert.Equal("", Ui.Control<TextBox>(main, "txtInfoSub").Text);
         }
     }
 

@@ -661,6 +661,8 @@ namespace 極窓Mobile {
 			mnuMemo.Text = ClassLanguage.g_strMN_MNU_HELP_MEMO;
 			//ヘルプ＞ テキスト暗号
 			mnuTextEnc.Text = ClassLanguage.g_strMN_MNU_HELP_TEXTENC;
+			//ヘルプ＞ ナンプレ
+			mnuNP.Text = ClassLanguage.g_strMN_MNU_HELP_NP;
 
 		}
 

@@ -48,8 +48,7 @@ namespace NT_EXT
             /// </summary>
             public string strInfo;
             /// <summary>
-            /// Copied from ClassMain.g_strExtInfo after the checks run, so it holds whatever the
-            /// check routines left there.
+            /// Copied from ClassMain.g_strExtInfo after the checks run; empty when no check set it.
             /// </summary>
             public string strInfoSub;
         }
@@ -65,6 +64,7 @@ namespace NT_EXT
             // Stored in shared static state, so concurrent calls overwrite each other's original
             // extension; the dot is stripped further down.
             ClassMain.g_strMotoExt = Path.GetExtension(strFilePath);//ドット付で返す
+            ClassMain.g_strExtInfo = "";
 
             string strExtName = "";//戻す拡張子
             string strExt1 = "";
