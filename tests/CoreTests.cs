@@ -61,5 +61,6 @@ public class CoreTests
         // Under Mono, GetDirectoryName answers with '/'; the trailing '\' is the code's own.
         Assert.Equal(new[] { "b.c", "txt", "b.c.txt", "/a\\", "" },
             Enumerable.Range(1, 5).Select(mode => ClassNT.gFilext("\\a\\b.c.txt", mode)));
+            Assert.Equal("", ClassNT.gFilext("b.txt", 4));
     }
 }

@@ -17,12 +17,16 @@ public class DeviceTests
         using (var dir = new TempDir())
         {
             string old = dir.File("old.txt", 1, 2, 3);
+            Directory.CreateDirectory(Path.Combine(dir.Path, "sub", "deeper"));
             var when = new DateTime(2024, 7, 15, 9, 30, 45);
             using (var main = FolderTests.OpenAt(dir.Path, 2))
             {
                 var lsv = Ui.Control<ListView>(main, "lsvFile");
                 Assert.NotEqual(IntPtr.Zero, lsv.Handle);
                 lsv.Items[0].Selected = true;
+                // Expanding another folder moves the status bar, not the listed folder.
+                Ui.Control<TreeView>(main, "trvDir").SelectedNode.Nodes[0].Expand();
+                Assert.EndsWith("\\sub", Ui.Control<StatusBar>(main, "stbMain").Text);
                 Ui.Run(() => Ui.Click(main, "mnuRename_Click"), onForm: f =>
                 {
                     Assert.Equal("ファイルサイズ：3B", Ui.Control<Label>(f, "lblSize").Text);

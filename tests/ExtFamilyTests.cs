@@ -53,6 +53,7 @@ public class ExtFamilyTests
             var doc = Check(dir, "d.doc", Data(0, "D0CF11E0A1B11AE1", 512, "FDFFFFFF02000000FEFFFFFF04000000"), 1, "doc", "Microsoft Word/Document File「ドキュメント」");
             Assert.Equal("Type=Word 97/2000/2002", doc.strInfoSub);
 
+            Check(dir, "c.dat", Encoding.ASCII.GetBytes("<?XML version=\"1.0\"?><CHANNEL HREF=\"x\"></CHANNEL>"), 3, "cdf,htt,ins", "Internet Explorer Channel File「ＯＳ」");
             Check(dir, "u.dat", Encoding.ASCII.GetBytes("hello"), 1, "?", "");
             Check(dir, "missing.dat", null, 1, "?", "");
         }

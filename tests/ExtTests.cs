@@ -24,6 +24,8 @@ public class ExtTests
             var lsv = Ui.Control<ListView>(main, "lsvExt");
             Assert.NotEqual(IntPtr.Zero, lsv.Handle);
             lsv.Items[0].Selected = true;
+            Ui.Click(main, "btnChange_Click");
+            Assert.True(File.Exists(Path.Combine(dir.Path, "a.txt")));
             Ui.Click(main, "btnCheck_Click");
 
             Assert.Equal("1", Ui.Control<TextBox>(main, "txtNum").Text);
@@ -41,6 +43,10 @@ public class ExtTests
             Ui.Click(main, "btnCheck_Click");
             Assert.Equal("pdf", Ui.Control<ComboBox>(main, "cboExt").Text);
             Assert.Equal("", Ui.Control<TextBox>(main, "txtInfoSub").Text);
+
+            dir.File("b.pdf", 1);
+            Assert.Equal(new[] { "ファイル名の変更に失敗しました。" }, Ui.Run(() => Ui.Click(main, "btnChange_Click")));
+            Assert.True(File.Exists(Path.Combine(dir.Path, "b.dat")));
         }
     }
 

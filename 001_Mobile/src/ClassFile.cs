@@ -35,6 +35,15 @@ namespace 極窓Mobile
             string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbSizeFileInfo, uint uFlags);
 
         /// <summary>
+        /// Frees the icon handle that SHGetFileInfo hands over, on the desktop and on WinCE.
+        /// </summary>
+        [DllImport("user32.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("coredll.dll", EntryPoint = "DestroyIcon")]
+        private static extern bool DestroyIcon_CE(IntPtr hIcon);
+
+        /// <summary>
         /// Field order and sizes must match the native structure because it is passed by reference.
         /// With Unicode, the two strings are fixed buffers of 260 and 80 characters.
         /// </summary>
@@ -206,7 +215,8 @@ namespace 極窓Mobile
         #region ファイルアイコンの取得
         /// <summary>
         /// Returns the small icon associated with the path, or null when the shell call returns
-        /// zero. Icon.FromHandle does not take ownership of hIcon.
+        /// zero. Icon.FromHandle does not take ownership of hIcon, so a copy is returned and the
+        /// handle is destroyed.
         /// </summary>
         public static Icon gFileIcon(string strPath)
         {
@@ -227,7 +237,16 @@ namespace 極窓Mobile
             // result.
             if (hImgSmall != System.IntPtr.Zero)
             {
-                return Icon.FromHandle(shfi.hIcon);
+                Icon icoFile = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
+                if (System.Environment.OSVersion.Platform == PlatformID.WinCE)
+                {
+                    DestroyIcon_CE(shfi.hIcon);
+                }
+                else
+                {
+                    DestroyIcon(shfi.hIcon);
+                }
+                return icoFile;
             }
             else
             {
@@ -413,6 +432,7 @@ namespace 極窓Mobile
                     string ext = ClassNT.gFilext(lsvTemp.Items[cnt].Text, 2);
 
                     strFile = strPath + lsvTemp.Items[cnt].Text;
+                    strNewFile = strFile;
                     // Cuts only when at least one character would remain. "abcdef" with 2 and 1
                     // gives "cde"; with 3 and 3 the name is left as it is.
                     if (intHed + intFoot < file.Length)

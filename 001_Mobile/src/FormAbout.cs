@@ -170,10 +170,10 @@ namespace 極窓Mobile
         private string mOsTime()
         {
             // TickCount is milliseconds since system start. For example, 90061000 ms gives
-            // 1日1時間1分1秒.
+            // 1日1時間1分1秒. It is read as unsigned, so it does not turn negative after 24.8 days.
             int iOsTime = System.Environment.TickCount;
 
-            TimeSpan ts = new TimeSpan(0, 0, 0, 0, iOsTime);
+            TimeSpan ts = new TimeSpan((uint)iOsTime * TimeSpan.TicksPerMillisecond);
             // The day part appears only from one full day on. Below that the text starts at hours,
             // e.g. 3723000 ms gives 1時間2分3秒.
             if (ts.Days > 0)

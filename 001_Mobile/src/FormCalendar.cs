@@ -777,12 +777,12 @@ namespace 極窓Mobile
             {
                 case 1:
                     this.m_intYear--;
-                    // 1900 is the lowest year; stepping below it pins the state to January 1900.
+                    // 1900 is the lowest year; stepping below it pins the state to January 1900,
+                    // which is then shown.
                     if (this.m_intYear < 0x76c)
                     {
                         this.m_intYear = 0x76c;
                         this.m_intMonth = 1;
-                        return;
                     }
                     break;
 
@@ -853,7 +853,7 @@ namespace 極窓Mobile
             this.mSetDateData2(++intID, 1, 15, 0x76d, 0x7cf, "成人の日");
             this.mSetDateData2(++intID, 1, 0x33, 0x7d0, 0x270f, "成人の日");
             this.mSetDateData2(++intID, 2, 11, 0x7af, 0x270f, "建国記念の日");
-            this.mSetDateData2(++intID, 2, 0x18, 0x7bd, 0x7bd, "昭和天皇大葬の礼");
+            this.mSetDateData2(++intID, 2, 0x18, 0x7c5, 0x7c5, "昭和天皇大葬の礼");
             this.mSetDateData2(++intID, 3, 90, 0x76d, 0x270f, "春分の日");
             this.mSetDateData2(++intID, 4, 0x1d, 1927, 1988, "天皇誕生日");
             this.mSetDateData2(++intID, 4, 0x1d, 1989, 0x7d6, "みどりの日");
@@ -873,7 +873,7 @@ namespace 極窓Mobile
             this.mSetDateData2(++intID, 11, 3, 0x74c, 0x270f, "文化の日");
             this.mSetDateData2(++intID, 11, 12, 1990, 1990, "今上天皇即位の礼");
             this.mSetDateData2(++intID, 11, 0x17, 1948, 0x270f, "勤労感謝の日");
-            this.mSetDateData2(++intID, 12, 0x17, 0x7bd, 0x270f, "天皇誕生日");
+            this.mSetDateData2(++intID, 12, 0x17, 0x7c5, 0x270f, "天皇誕生日");
         }
 
         private void mGetHolidayData(int nYear, int nMonth, ref ArrayList alHolidayList)

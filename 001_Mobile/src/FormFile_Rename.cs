@@ -125,6 +125,8 @@ namespace 極窓Mobile
             this.p_bolOK = true;
             this.p_strNew = txtNew.Text;
             //リストビューの項目の設定
+            // Built afresh on each OK, so an attribute unticked after a failed try is not kept.
+            this.p_faAttr = 0;
             if (lsvAttr.Items[0].Checked) { this.p_faAttr |= FileAttributes.ReadOnly; }
             if (lsvAttr.Items[1].Checked) { this.p_faAttr |= FileAttributes.Hidden; }
             if (lsvAttr.Items[2].Checked) { this.p_faAttr |= FileAttributes.System; }
@@ -183,9 +185,19 @@ namespace 極窓Mobile
             //ファイル名の変更
             if (p_strOld != p_strNew)
             {
-                // Not caught here. An existing target name throws after the attributes and times
-                // are already written, and the form stays open.
-                File.Move(this.p_strTrvPath + p_strOld, this.p_strTrvPath + p_strNew);
+                // An existing target name fails after the attributes and times are already
+                // written; that is shown, the form stays open and the list keeps the old name.
+                try
+                {
+                    File.Move(this.p_strTrvPath + p_strOld, this.p_strTrvPath + p_strNew);
+                }
+                catch
+                {
+                    this.p_bolOK = false;
+                    MessageBox.Show(ClassConst.p_cMSG_RENAME_ERR, ClassConst.p_cAPP_NAME
+                        , MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+                    return;
+                }
             }
 
             this.Close();

@@ -837,9 +837,9 @@ namespace 極窓Mobile {
 			if(lsvExt.SelectedIndices.Count == 0) {
 				return;
 			}
-			// A '?' in the chosen extension means the type could not be settled, so no rename is
-			// done.
-			if(cboExt.Text.IndexOf('?') > -1) {
+			// An empty extension (no check since the row was selected) or a '?' (the type could not
+			// be settled) means no rename is done.
+			if(cboExt.Text.Length == 0 || cboExt.Text.IndexOf('?') > -1) {
 				return;
 			}
 
@@ -849,9 +849,16 @@ namespace 極窓Mobile {
 			strOld = p_strTrvPath + lsvExt.Items[intNum].Text;
 			strNew = p_strTrvPath + System.IO.Path.GetFileNameWithoutExtension(lsvExt.Items[intNum].Text) + "." + cboExt.Text;
 
-			// File.Move throws if the target already exists or the source is missing. The list row
-			// is updated only once the new path is confirmed to exist.
-			File.Move(strOld, strNew);
+			// File.Move throws if the target already exists or the source is missing; that is
+			// shown and the row is left as it is. The list row is updated only once the new path
+			// is confirmed to exist.
+			try {
+				File.Move(strOld, strNew);
+			}
+			catch {
+				MessageBox.Show(ClassConst.p_cMSG_RENAME_ERR, ClassConst.p_cAPP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+				return;
+			}
 			if(File.Exists(strNew)) {
 				lsvExt.Items[intNum].Text = System.IO.Path.GetFileNameWithoutExtension(lsvExt.Items[intNum].Text) + "." + cboExt.Text;
 				lsvExt.Items[intNum].SubItems[1].Text = cboExt.Text;	
@@ -907,10 +914,9 @@ namespace 極窓Mobile {
 			}
 			int intNum = lsvTemp.SelectedIndices[0];
 			FormFile_Rename fFile = new FormFile_Rename();
-			// The rename dialog takes its folder from the status bar text, which holds the value
-			// returned by pSelect or pExpand for the last tree node. That can differ from
-			// p_strTrvPath if the tree changed since the tab was opened.
-			fFile.p_strTrvPath = stbMain.Text + "\\";
+			// The rename dialog works in the folder whose files are listed, not in the status bar's
+			// folder, which follows the last expanded tree node.
+			fFile.p_strTrvPath = p_strTrvPath;
 			fFile.p_strOld = lsvTemp.Items[intNum].Text;
 			fFile.ShowDialog();
 			if(fFile.p_bolOK) {
@@ -1026,9 +1032,9 @@ namespace 極窓Mobile {
 			}
 			int intNum = lsvTemp.SelectedIndices[0];
 			try {
-				// The full path is built from the status bar text plus the item name. Any failure
+				// The full path is built from the listed folder plus the item name. Any failure
 				// to start the file is reported with a message box rather than thrown.
-				System.Diagnostics.Process.Start(stbMain.Text + "\\" + lsvTemp.Items[intNum].Text, "");
+				System.Diagnostics.Process.Start(p_strTrvPath + lsvTemp.Items[intNum].Text, "");
 			}
 			catch {
 				MessageBox.Show("ファイルのオープンに失敗しました。");

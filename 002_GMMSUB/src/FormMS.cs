@@ -313,6 +313,8 @@ namespace GMM_SUB
             int intWidth;
             int intHeight;
 
+            // The previous game's font goes with its buttons, which are disposed below.
+            if(this.m_fntTemp != null) this.m_fntTemp.Dispose();
             //小さい方
             if(m_intSize == 1)
             {
@@ -515,7 +517,8 @@ namespace GMM_SUB
                     break;
             }
             //引き分け時の処理
-            if(m_intOpenPanelNum == m_intLenX * m_intLenY || m_intStar[0] == m_intBom){
+            // A game already won at the threshold has stopped the timer and is not announced again.
+            if(this.tmrSecond.Enabled && (m_intOpenPanelNum == m_intLenX * m_intLenY || m_intStar[0] == m_intBom)){
                 chk = 0 ;
                 intMax = 0 ;
                 intWin = 0 ;
@@ -708,6 +711,8 @@ namespace GMM_SUB
                         this.btnButtons[intAry[loop1]].BackColor = M_CLR_OK ;
                         m_intOpenPanelNum = m_intOpenPanelNum + 1 ;
                         if(this.btnButtons[intAry[loop1]].Tag.ToString() == "0") {
+                            // A mark set on the cell before it was opened is cleared.
+                            this.btnButtons[intAry[loop1]].Text = "";
                             mFill(intAry[loop1]) ;
                         }else{
                             this.btnButtons[intAry[loop1]].Text = this.btnButtons[intAry[loop1]].Tag.ToString() ;
@@ -755,6 +760,7 @@ namespace GMM_SUB
                 m_intBom = cls.p_intBom;
                 mReset();
             }
+            cls.Dispose();
         }
         #endregion
 
@@ -780,11 +786,17 @@ namespace GMM_SUB
             XmlSerializer serializer = new XmlSerializer(typeof(ClassNTMS));
             //FileStream型変数 strmの宣言
             FileStream strm = new FileStream(appPath, FileMode.Open);
-            //指定されたストリームを使用して、指定した型の seri を逆シリアル化
-            ClassNTMS cNTMS = (ClassNTMS)serializer.Deserialize(strm);
-
-            //ファイルストリームを閉じる
-            strm.Close();
+            ClassNTMS cNTMS;
+            try
+            {
+                //指定されたストリームを使用して、指定した型の seri を逆シリアル化
+                cNTMS = (ClassNTMS)serializer.Deserialize(strm);
+            }
+            finally
+            {
+                //ファイルストリームを閉じる
+                strm.Close();
+            }
 
             // The values from the file are used as they are. m_intPlay is expected in 1 to 4, and
             // m_intBom is expected to be below the cell count.

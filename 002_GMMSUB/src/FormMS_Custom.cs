@@ -113,8 +113,14 @@ namespace GMM_SUB
             {
                 System.Xml.Serialization.XmlSerializer objXmlS = new System.Xml.Serialization.XmlSerializer(typeof(ClassNTMS));
                 System.IO.FileStream fXmlFs = new System.IO.FileStream(strXml, System.IO.FileMode.Open);
-                objNT = (ClassNTMS)objXmlS.Deserialize(fXmlFs);
-                fXmlFs.Close();
+                try
+                {
+                    objNT = (ClassNTMS)objXmlS.Deserialize(fXmlFs);
+                }
+                finally
+                {
+                    fXmlFs.Close();
+                }
             }
             else
             {

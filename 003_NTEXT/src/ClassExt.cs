@@ -62,8 +62,8 @@ namespace NT_EXT
         public int gExtCheck(string strFilePath, ref ST_EXT stExt, string strPass)
         {
             // Stored in shared static state, so concurrent calls overwrite each other's original
-            // extension; the dot is stripped further down.
-            ClassMain.g_strMotoExt = Path.GetExtension(strFilePath);//ドット付で返す
+            // extension; the dot is stripped further down. Lower case, as the candidates are.
+            ClassMain.g_strMotoExt = Path.GetExtension(strFilePath).ToLower();//ドット付で返す
             ClassMain.g_strExtInfo = "";
 
             string strExtName = "";//戻す拡張子

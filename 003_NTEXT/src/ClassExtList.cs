@@ -325,7 +325,7 @@ namespace NT_EXT {
 	      //--------------------
 	      //  cdf
 	      //--------------------
-	      if(ClassMain.pLeft(strBuff,26) == "3C3F584D4C2076657273696F6E3D")
+	      if(ClassMain.pLeft(strBuff,28) == "3C3F584D4C2076657273696F6E3D")
 	      {
 	          return("cdf,htt,ins") ;
 	      }

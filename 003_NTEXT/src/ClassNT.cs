@@ -83,10 +83,10 @@ namespace NT_EXT
                     strNt = Path.GetFileName(strPath);
                     break;
                 case 4://ディレクトリ
-                    strNt = Path.GetDirectoryName(strPath);
-                    // GetDirectoryName returns null for a root path such as "C:\", or an empty
-                    // string for a bare file name; both make this line throw.
-                    if (strNt.Substring(strNt.Length-1, 1) != "\\")
+                    strNt = Path.GetDirectoryName(strPath) ?? strPath;
+                    // GetDirectoryName returns null for a root path such as "C:\", which is then
+                    // its own directory, or an empty string for a bare file name, which is kept.
+                    if (strNt.Length > 0 && strNt.Substring(strNt.Length-1, 1) != "\\")
                     {
                         strNt = strNt + "\\";
                     }
