@@ -45,9 +45,8 @@ namespace NT_EXT
         /// <returns></returns>
         public static string pStrConv(string strData, int intKind)
         {
-            // This array holds half-width katakana, not hiragana. Its index order must match
-            // ary_Katakana and ary_Hiragana2 entry for entry.
-            string[] ary_Hiragana = {
+            // Its index order must match ary_Katakana and ary_Hiragana entry for entry.
+            string[] ary_HalfKatakana = {
              //半角カナ
               "ｶﾞ","ｷﾞ","ｸﾞ","ｹﾞ","ｺﾞ"
             , "ｻﾞ","ｼﾞ","ｽﾞ","ｾﾞ","ｿﾞ"
@@ -105,7 +104,7 @@ namespace NT_EXT
             , "ッ"
             , "ー" 
                   };
-            string[] ary_Hiragana2 = {
+            string[] ary_Hiragana = {
              //ひらがな
                "が","ぎ","ぐ","げ","ご"
              , "ざ","じ","ず","ぜ","ぞ"
@@ -237,29 +236,29 @@ namespace NT_EXT
                     break;
                 // Half-width to full-width katakana.
                 case 4:
-                    for (int i = 0; i < ary_Hiragana.Length; i++)
+                    for (int i = 0; i < ary_HalfKatakana.Length; i++)
                     {
-                        strData = strData.Replace(ary_Hiragana[i], ary_Katakana[i]);
+                        strData = strData.Replace(ary_HalfKatakana[i], ary_Katakana[i]);
                     }
                     break;
                 // Full-width to half-width katakana. "ガ" becomes the two characters "ｶﾞ".
                 case 5:
                     for (int i = 0; i < ary_Katakana.Length; i++)
                     {
-                        strData = strData.Replace(ary_Katakana[i], ary_Hiragana[i]);
+                        strData = strData.Replace(ary_Katakana[i], ary_HalfKatakana[i]);
                     }
                     break;
                 // Katakana to hiragana. The long vowel mark "ー" maps to itself.
                 case 6:
                     for (int i = 0; i < ary_Katakana.Length; i++)
                     {
-                        strData = strData.Replace(ary_Katakana[i], ary_Hiragana2[i]);
+                        strData = strData.Replace(ary_Katakana[i], ary_Hiragana[i]);
                     }
                     break;
                 case 7:
-                    for (int i = 0; i < ary_Hiragana2.Length; i++)
+                    for (int i = 0; i < ary_Hiragana.Length; i++)
                     {
-                        strData = strData.Replace(ary_Hiragana2[i], ary_Katakana[i]);
+                        strData = strData.Replace(ary_Hiragana[i], ary_Katakana[i]);
                     }
                     break;
 
