@@ -41,11 +41,11 @@ namespace NT_EXT
             /// it appears among them; "?" when nothing matched.
             /// </summary>
             public string strExts;
-            //拡張子情報
-            public int intNo;
             /// <summary>
             /// Set to 1 on every call; it does not reflect which table produced strInfo.
             /// </summary>
+            public int intNo;
+            //拡張子情報
             public string strInfo;
             /// <summary>
             /// Copied from ClassMain.g_strExtInfo after the checks run; empty when no check set it.

@@ -16,16 +16,14 @@ namespace NT_EXT
             //形式
             string strResult = pBinaryToJis(strFileDump.Substring(6, 6),"") + "形式" + MC_CRLF;
             // サイズ
-            string sTemp;
-            int intI;
-            int intX;
+            int intWidth;
+            int intHeight;
             // The width is little-endian: low byte first, high byte times 256. For example, "4001"
             // gives 0x40 + 0x01*256 = 320.
-            intI = p16To10(strFileDump.Substring(12, 2)) + p16To10(strFileDump.Substring(14, 2)) * 256;
+            intWidth = p16To10(strFileDump.Substring(12, 2)) + p16To10(strFileDump.Substring(14, 2)) * 256;
             // The height is in bytes 8..9, also little-endian.
-            intX = p16To10(strFileDump.Substring(16, 2)) + p16To10(strFileDump.Substring(18, 2)) * 256;
-            sTemp = "サイズ:" + intI + "×" + intX + MC_CRLF;
-            strResult += sTemp;
+            intHeight = p16To10(strFileDump.Substring(16, 2)) + p16To10(strFileDump.Substring(18, 2)) * 256;
+            strResult += "サイズ:" + intWidth + "×" + intHeight + MC_CRLF;
 
             // アニメーション
             if (strFileDump.IndexOf("0B4E45545343415045322E30") > -1)
@@ -46,13 +44,11 @@ namespace NT_EXT
         /// </summary>
         public static string pLzh_Info(string strFileDump)
         {
-            char chrMethod;
-            string strResult;
+            char chrLevel;
             // p16To10 returns a char holding the byte value, so the cast to int is what prints it
             // as a number instead of a control character.
-            chrMethod = p16To10(strFileDump.Substring(10, 2));
-            strResult = "Level" + (int)chrMethod;
-            return strResult;
+            chrLevel = p16To10(strFileDump.Substring(10, 2));
+            return "Level" + (int)chrLevel;
         }
         /// <summary>
         /// Expects a dump that starts at the format tag of a WAV fmt block: tag (2 bytes), channels
@@ -290,37 +286,37 @@ namespace NT_EXT
         // MIDIファイルのinfo---------------------------
         public static string pMid_Info(string strFileDump)
         {
-            string str1;
-            int temp;
+            string strResult;
+            int intValue;
 
             // Bytes 8..9 are the format, 10..11 the number of tracks, and 12..13 the division
             // (ticks per quarter note), each high byte times 256 plus the low byte.
-            temp = p16To10(ClassMain.pMid(strFileDump, 16, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 18, 2));
-            str1 = "フォーマット：" + temp.ToString() + MC_CRLF;
-            temp = p16To10(ClassMain.pMid(strFileDump, 20, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 22, 2));
-            str1 = str1 + "トラック：" + temp.ToString() + MC_CRLF;
-            temp = p16To10(ClassMain.pMid(strFileDump, 24, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 26, 2));
-            str1 = str1 + "分解度:" + temp.ToString() + MC_CRLF;
-            int i;
-            int j;
-            int k;
+            intValue = p16To10(ClassMain.pMid(strFileDump, 16, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 18, 2));
+            strResult = "フォーマット：" + intValue.ToString() + MC_CRLF;
+            intValue = p16To10(ClassMain.pMid(strFileDump, 20, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 22, 2));
+            strResult = strResult + "トラック：" + intValue.ToString() + MC_CRLF;
+            intValue = p16To10(ClassMain.pMid(strFileDump, 24, 2)) * 256 + p16To10(ClassMain.pMid(strFileDump, 26, 2));
+            strResult = strResult + "分解度:" + intValue.ToString() + MC_CRLF;
+            int intLen;
+            int intStart;
+            int intEnd;
             // The title is taken from the first meta event FF 03 found at or after character 10,
             // and runs up to the next "00FF". The 6 skipped characters are FF, 03 and a single
             // length byte, so a title of 128 bytes or more has a multi-byte length that ends up in
             // the text.
-            j = strFileDump.IndexOf("FF03", 10);
-            k = (j != -1) ? strFileDump.IndexOf("00FF", j) : -1;
-            if (j != -1 && k != -1)
+            intStart = strFileDump.IndexOf("FF03", 10);
+            intEnd = (intStart != -1) ? strFileDump.IndexOf("00FF", intStart) : -1;
+            if (intStart != -1 && intEnd != -1)
             {
-                string str3;
-                // i counts hex characters between the start of the title and the "00FF" match. If
-                // the title is shorter than one byte, i is negative or zero and the result is
-                // empty.
-                i = k - j - 6;
-                str3 = ClassMain.pMid(strFileDump, j + 6, i);
-                str1 = str1 + "タイトル：" + pBinaryToJis(ClassMain.pLeft(str3, i), "");
+                string strTitle;
+                // intLen counts hex characters between the start of the title and the "00FF"
+                // match. If the title is shorter than one byte, intLen is negative or zero and the
+                // result is empty.
+                intLen = intEnd - intStart - 6;
+                strTitle = ClassMain.pMid(strFileDump, intStart + 6, intLen);
+                strResult = strResult + "タイトル：" + pBinaryToJis(ClassMain.pLeft(strTitle, intLen), "");
             }
-            return str1;
+            return strResult;
         }
 
         // AVIファイル
@@ -618,7 +614,7 @@ namespace NT_EXT
             // The "CODEC：" prefix is added only when a name matched.
             if (strResult.Length > 0)
             {
-                return strResult = "CODEC：" + strResult;
+                return "CODEC：" + strResult;
             }
             else
             {
