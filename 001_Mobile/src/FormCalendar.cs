@@ -114,14 +114,14 @@ namespace 極窓Mobile
         {
             this.InitializeComponent();
             // Indexed by day of month 1 to 31, so slot 0 is never used.
-            this.m_strHoliday = new string[0x20];
+            this.m_strHoliday = new string[32];
             this.strCalen = new string[30];
             // Forty-two cells make six weeks of seven days. That fits a 31-day month starting on
             // Saturday, which needs 6 + 31 = 37 cells.
-            this.m_btnDayArray = new Button[0x2a];
+            this.m_btnDayArray = new Button[42];
             // There is one slot per row written in mSetDateData, so a new rule needs a larger
             // array. Slots that are never written have years 0 to 0 and never match.
-            this.f_tDateData = new T_DATEDATA[0x19];
+            this.f_tDateData = new T_DATEDATA[25];
 
         }
 
@@ -162,33 +162,33 @@ namespace 極窓Mobile
             this.m_btnDayArray[13] = this.btnDay13;
             this.m_btnDayArray[14] = this.btnDay14;
             this.m_btnDayArray[15] = this.btnDay15;
-            this.m_btnDayArray[0x10] = this.btnDay16;
-            this.m_btnDayArray[0x11] = this.btnDay17;
-            this.m_btnDayArray[0x12] = this.btnDay18;
-            this.m_btnDayArray[0x13] = this.btnDay19;
+            this.m_btnDayArray[16] = this.btnDay16;
+            this.m_btnDayArray[17] = this.btnDay17;
+            this.m_btnDayArray[18] = this.btnDay18;
+            this.m_btnDayArray[19] = this.btnDay19;
             this.m_btnDayArray[20] = this.btnDay20;
-            this.m_btnDayArray[0x15] = this.btnDay21;
-            this.m_btnDayArray[0x16] = this.btnDay22;
-            this.m_btnDayArray[0x17] = this.btnDay23;
-            this.m_btnDayArray[0x18] = this.btnDay24;
-            this.m_btnDayArray[0x19] = this.btnDay25;
-            this.m_btnDayArray[0x1a] = this.btnDay26;
-            this.m_btnDayArray[0x1b] = this.btnDay27;
-            this.m_btnDayArray[0x1c] = this.btnDay28;
-            this.m_btnDayArray[0x1d] = this.btnDay29;
+            this.m_btnDayArray[21] = this.btnDay21;
+            this.m_btnDayArray[22] = this.btnDay22;
+            this.m_btnDayArray[23] = this.btnDay23;
+            this.m_btnDayArray[24] = this.btnDay24;
+            this.m_btnDayArray[25] = this.btnDay25;
+            this.m_btnDayArray[26] = this.btnDay26;
+            this.m_btnDayArray[27] = this.btnDay27;
+            this.m_btnDayArray[28] = this.btnDay28;
+            this.m_btnDayArray[29] = this.btnDay29;
             this.m_btnDayArray[30] = this.btnDay30;
-            this.m_btnDayArray[0x1f] = this.btnDay31;
-            this.m_btnDayArray[0x20] = this.btnDay32;
-            this.m_btnDayArray[0x21] = this.btnDay33;
-            this.m_btnDayArray[0x22] = this.btnDay34;
-            this.m_btnDayArray[0x23] = this.btnDay35;
-            this.m_btnDayArray[0x24] = this.btnDay36;
-            this.m_btnDayArray[0x25] = this.btnDay37;
-            this.m_btnDayArray[0x26] = this.btnDay38;
-            this.m_btnDayArray[0x27] = this.btnDay39;
+            this.m_btnDayArray[31] = this.btnDay31;
+            this.m_btnDayArray[32] = this.btnDay32;
+            this.m_btnDayArray[33] = this.btnDay33;
+            this.m_btnDayArray[34] = this.btnDay34;
+            this.m_btnDayArray[35] = this.btnDay35;
+            this.m_btnDayArray[36] = this.btnDay36;
+            this.m_btnDayArray[37] = this.btnDay37;
+            this.m_btnDayArray[38] = this.btnDay38;
+            this.m_btnDayArray[39] = this.btnDay39;
             this.m_btnDayArray[40] = this.btnDay40;
-            this.m_btnDayArray[0x29] = this.btnDay41;
-            for (int i = 0; i <= 0x29; i++)
+            this.m_btnDayArray[41] = this.btnDay41;
+            for (int i = 0; i <= 41; i++)
             {
                 this.m_btnDayArray[i].Click += new EventHandler(this.mButtons_Click);
             }
@@ -202,7 +202,7 @@ namespace 極窓Mobile
             this.m_intDay = DateTime.Today.Day;
             this.mSetDate();
             // Today is selected by finding the cell whose text is today's day number.
-            for (int j = 0; j < 0x2a; j++)
+            for (int j = 0; j < 42; j++)
             {
                 if (this.m_btnDayArray[j].Text == this.m_intDay.ToString())
                 {
@@ -285,40 +285,40 @@ namespace 極窓Mobile
             this.txtDayName.Location = new Point(3, 3);
             this.txtDayName.Name = "txtDayName";
             this.txtDayName.ReadOnly = true;
-            this.txtDayName.Size = new Size(0xa5, 0x15);
+            this.txtDayName.Size = new Size(165, 21);
             this.txtDayName.TabIndex = 1;
             this.txtDayName.Text = "体育の日";
-            this.btnToday.Location = new Point(0xa5, 3);
+            this.btnToday.Location = new Point(165, 3);
             this.btnToday.Name = "btnToday";
-            this.btnToday.Size = new Size(0x2a, 20);
+            this.btnToday.Size = new Size(42, 20);
             this.btnToday.TabIndex = 2;
             this.btnToday.Text = "本日";
             this.btnToday.Click += new EventHandler(this.btnToday_Click);
-            this.btnMove1.Location = new Point(3, 0x1a);
+            this.btnMove1.Location = new Point(3, 26);
             this.btnMove1.Name = "btnMove1";
-            this.btnMove1.Size = new Size(0x1b, 20);
+            this.btnMove1.Size = new Size(27, 20);
             this.btnMove1.TabIndex = 9;
             this.btnMove1.Text = "<<";
             this.btnMove1.Click += new EventHandler(this.btnMove1_Click);
-            this.btnMove2.Location = new Point(0x1d, 0x1a);
+            this.btnMove2.Location = new Point(29, 26);
             this.btnMove2.Name = "btnMove2";
-            this.btnMove2.Size = new Size(0x1b, 20);
+            this.btnMove2.Size = new Size(27, 20);
             this.btnMove2.TabIndex = 10;
             this.btnMove2.Text = "<";
             this.btnMove2.Click += new EventHandler(this.btnMove2_Click);
-            this.btnMove4.Location = new Point(180, 0x1a);
+            this.btnMove4.Location = new Point(180, 26);
             this.btnMove4.Name = "btnMove4";
-            this.btnMove4.Size = new Size(0x1b, 20);
+            this.btnMove4.Size = new Size(27, 20);
             this.btnMove4.TabIndex = 11;
             this.btnMove4.Text = ">>";
             this.btnMove4.Click += new EventHandler(this.btnMove4_Click);
-            this.btnMove3.Location = new Point(0x9a, 0x1a);
+            this.btnMove3.Location = new Point(154, 26);
             this.btnMove3.Name = "btnMove3";
-            this.btnMove3.Size = new Size(0x1b, 20);
+            this.btnMove3.Size = new Size(27, 20);
             this.btnMove3.TabIndex = 12;
             this.btnMove3.Text = ">";
             this.btnMove3.Click += new EventHandler(this.btnMove3_Click);
-            this.txtDayNow.Location = new Point(0x37, 0x1a);
+            this.txtDayNow.Location = new Point(55, 26);
             this.txtDayNow.Multiline = true;
             this.txtDayNow.Name = "txtDayNow";
             this.txtDayNow.ReadOnly = true;
@@ -326,322 +326,322 @@ namespace 極窓Mobile
             this.txtDayNow.TabIndex = 13;
             this.txtDayNow.Text = "9999/99/99";
             this.txtDayNow.TextAlign = HorizontalAlignment.Center;
-            this.btnWeek0.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
+            this.btnWeek0.BackColor = Color.FromArgb(255, 255, 192);
             this.btnWeek0.ForeColor = Color.Red;
-            this.btnWeek0.Location = new Point(3, 0x30);
+            this.btnWeek0.Location = new Point(3, 48);
             this.btnWeek0.Name = "btnWeek0";
             this.btnWeek0.Size = new Size(30, 20);
             this.btnWeek0.TabIndex = 14;
             this.btnWeek0.Text = "日";
-            this.btnWeek1.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
-            this.btnWeek1.Location = new Point(0x20, 0x30);
+            this.btnWeek1.BackColor = Color.FromArgb(255, 255, 192);
+            this.btnWeek1.Location = new Point(32, 48);
             this.btnWeek1.Name = "btnWeek1";
             this.btnWeek1.Size = new Size(30, 20);
             this.btnWeek1.TabIndex = 15;
             this.btnWeek1.Text = "月";
-            this.btnWeek2.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
-            this.btnWeek2.Location = new Point(0x3d, 0x30);
+            this.btnWeek2.BackColor = Color.FromArgb(255, 255, 192);
+            this.btnWeek2.Location = new Point(61, 48);
             this.btnWeek2.Name = "btnWeek2";
             this.btnWeek2.Size = new Size(30, 20);
-            this.btnWeek2.TabIndex = 0x10;
+            this.btnWeek2.TabIndex = 16;
             this.btnWeek2.Text = "火";
-            this.btnWeek3.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
-            this.btnWeek3.Location = new Point(90, 0x30);
+            this.btnWeek3.BackColor = Color.FromArgb(255, 255, 192);
+            this.btnWeek3.Location = new Point(90, 48);
             this.btnWeek3.Name = "btnWeek3";
             this.btnWeek3.Size = new Size(30, 20);
-            this.btnWeek3.TabIndex = 0x11;
+            this.btnWeek3.TabIndex = 17;
             this.btnWeek3.Text = "水";
-            this.btnWeek4.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
-            this.btnWeek4.Location = new Point(0x77, 0x30);
+            this.btnWeek4.BackColor = Color.FromArgb(255, 255, 192);
+            this.btnWeek4.Location = new Point(119, 48);
             this.btnWeek4.Name = "btnWeek4";
             this.btnWeek4.Size = new Size(30, 20);
-            this.btnWeek4.TabIndex = 0x12;
+            this.btnWeek4.TabIndex = 18;
             this.btnWeek4.Text = "木";
-            this.btnWeek5.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
-            this.btnWeek5.Location = new Point(0x94, 0x30);
+            this.btnWeek5.BackColor = Color.FromArgb(255, 255, 192);
+            this.btnWeek5.Location = new Point(148, 48);
             this.btnWeek5.Name = "btnWeek5";
             this.btnWeek5.Size = new Size(30, 20);
-            this.btnWeek5.TabIndex = 0x13;
+            this.btnWeek5.TabIndex = 19;
             this.btnWeek5.Text = "金";
-            this.btnWeek6.BackColor = Color.FromArgb(0xff, 0xff, 0xc0);
+            this.btnWeek6.BackColor = Color.FromArgb(255, 255, 192);
             this.btnWeek6.ForeColor = Color.Blue;
-            this.btnWeek6.Location = new Point(0xb1, 0x30);
+            this.btnWeek6.Location = new Point(177, 48);
             this.btnWeek6.Name = "btnWeek6";
             this.btnWeek6.Size = new Size(30, 20);
             this.btnWeek6.TabIndex = 20;
             this.btnWeek6.Text = "土";
             this.btnDay06.BackColor = Color.White;
             this.btnDay06.ForeColor = Color.Blue;
-            this.btnDay06.Location = new Point(0xb1, 0x43);
+            this.btnDay06.Location = new Point(177, 67);
             this.btnDay06.Name = "btnDay06";
             this.btnDay06.Size = new Size(30, 20);
-            this.btnDay06.TabIndex = 0x1b;
+            this.btnDay06.TabIndex = 27;
             this.btnDay06.Text = "99";
             this.btnDay05.BackColor = Color.White;
-            this.btnDay05.Location = new Point(0x94, 0x43);
+            this.btnDay05.Location = new Point(148, 67);
             this.btnDay05.Name = "btnDay05";
             this.btnDay05.Size = new Size(30, 20);
-            this.btnDay05.TabIndex = 0x1a;
+            this.btnDay05.TabIndex = 26;
             this.btnDay05.Text = "99";
             this.btnDay04.BackColor = Color.White;
-            this.btnDay04.Location = new Point(0x77, 0x43);
+            this.btnDay04.Location = new Point(119, 67);
             this.btnDay04.Name = "btnDay04";
             this.btnDay04.Size = new Size(30, 20);
-            this.btnDay04.TabIndex = 0x19;
+            this.btnDay04.TabIndex = 25;
             this.btnDay04.Text = "99";
             this.btnDay03.BackColor = Color.White;
-            this.btnDay03.Location = new Point(90, 0x43);
+            this.btnDay03.Location = new Point(90, 67);
             this.btnDay03.Name = "btnDay03";
             this.btnDay03.Size = new Size(30, 20);
-            this.btnDay03.TabIndex = 0x18;
+            this.btnDay03.TabIndex = 24;
             this.btnDay03.Text = "99";
             this.btnDay02.BackColor = Color.White;
-            this.btnDay02.Location = new Point(0x3d, 0x43);
+            this.btnDay02.Location = new Point(61, 67);
             this.btnDay02.Name = "btnDay02";
             this.btnDay02.Size = new Size(30, 20);
-            this.btnDay02.TabIndex = 0x17;
+            this.btnDay02.TabIndex = 23;
             this.btnDay02.Text = "99";
             this.btnDay01.BackColor = Color.White;
-            this.btnDay01.Location = new Point(0x20, 0x43);
+            this.btnDay01.Location = new Point(32, 67);
             this.btnDay01.Name = "btnDay01";
             this.btnDay01.Size = new Size(30, 20);
-            this.btnDay01.TabIndex = 0x16;
+            this.btnDay01.TabIndex = 22;
             this.btnDay01.Text = "99";
             this.btnDay00.BackColor = Color.White;
             this.btnDay00.ForeColor = Color.Red;
-            this.btnDay00.Location = new Point(3, 0x43);
+            this.btnDay00.Location = new Point(3, 67);
             this.btnDay00.Name = "btnDay00";
             this.btnDay00.Size = new Size(30, 20);
-            this.btnDay00.TabIndex = 0x15;
+            this.btnDay00.TabIndex = 21;
             this.btnDay00.Text = "99";
             this.btnDay13.BackColor = Color.White;
             this.btnDay13.ForeColor = Color.Blue;
-            this.btnDay13.Location = new Point(0xb1, 0x56);
+            this.btnDay13.Location = new Point(177, 86);
             this.btnDay13.Name = "btnDay13";
             this.btnDay13.Size = new Size(30, 20);
-            this.btnDay13.TabIndex = 0x22;
+            this.btnDay13.TabIndex = 34;
             this.btnDay13.Text = "99";
             this.btnDay12.BackColor = Color.White;
-            this.btnDay12.Location = new Point(0x94, 0x56);
+            this.btnDay12.Location = new Point(148, 86);
             this.btnDay12.Name = "btnDay12";
             this.btnDay12.Size = new Size(30, 20);
-            this.btnDay12.TabIndex = 0x21;
+            this.btnDay12.TabIndex = 33;
             this.btnDay12.Text = "99";
             this.btnDay11.BackColor = Color.White;
-            this.btnDay11.Location = new Point(0x77, 0x56);
+            this.btnDay11.Location = new Point(119, 86);
             this.btnDay11.Name = "btnDay11";
             this.btnDay11.Size = new Size(30, 20);
-            this.btnDay11.TabIndex = 0x20;
+            this.btnDay11.TabIndex = 32;
             this.btnDay11.Text = "99";
             this.btnDay10.BackColor = Color.White;
-            this.btnDay10.Location = new Point(90, 0x56);
+            this.btnDay10.Location = new Point(90, 86);
             this.btnDay10.Name = "btnDay10";
             this.btnDay10.Size = new Size(30, 20);
-            this.btnDay10.TabIndex = 0x1f;
+            this.btnDay10.TabIndex = 31;
             this.btnDay10.Text = "99";
             this.btnDay09.BackColor = Color.White;
-            this.btnDay09.Location = new Point(0x3d, 0x56);
+            this.btnDay09.Location = new Point(61, 86);
             this.btnDay09.Name = "btnDay09";
             this.btnDay09.Size = new Size(30, 20);
             this.btnDay09.TabIndex = 30;
             this.btnDay09.Text = "99";
             this.btnDay08.BackColor = Color.White;
-            this.btnDay08.Location = new Point(0x20, 0x56);
+            this.btnDay08.Location = new Point(32, 86);
             this.btnDay08.Name = "btnDay08";
             this.btnDay08.Size = new Size(30, 20);
-            this.btnDay08.TabIndex = 0x1d;
+            this.btnDay08.TabIndex = 29;
             this.btnDay08.Text = "99";
             this.btnDay07.BackColor = Color.White;
             this.btnDay07.ForeColor = Color.Red;
-            this.btnDay07.Location = new Point(3, 0x56);
+            this.btnDay07.Location = new Point(3, 86);
             this.btnDay07.Name = "btnDay07";
             this.btnDay07.Size = new Size(30, 20);
-            this.btnDay07.TabIndex = 0x1c;
+            this.btnDay07.TabIndex = 28;
             this.btnDay07.Text = "99";
             this.btnDay20.BackColor = Color.White;
             this.btnDay20.ForeColor = Color.Blue;
-            this.btnDay20.Location = new Point(0xb1, 0x69);
+            this.btnDay20.Location = new Point(177, 105);
             this.btnDay20.Name = "btnDay20";
             this.btnDay20.Size = new Size(30, 20);
-            this.btnDay20.TabIndex = 0x29;
+            this.btnDay20.TabIndex = 41;
             this.btnDay20.Text = "99";
             this.btnDay19.BackColor = Color.White;
-            this.btnDay19.Location = new Point(0x94, 0x69);
+            this.btnDay19.Location = new Point(148, 105);
             this.btnDay19.Name = "btnDay19";
             this.btnDay19.Size = new Size(30, 20);
             this.btnDay19.TabIndex = 40;
             this.btnDay19.Text = "99";
             this.btnDay18.BackColor = Color.White;
-            this.btnDay18.Location = new Point(0x77, 0x69);
+            this.btnDay18.Location = new Point(119, 105);
             this.btnDay18.Name = "btnDay18";
             this.btnDay18.Size = new Size(30, 20);
-            this.btnDay18.TabIndex = 0x27;
+            this.btnDay18.TabIndex = 39;
             this.btnDay18.Text = "99";
             this.btnDay17.BackColor = Color.White;
-            this.btnDay17.Location = new Point(90, 0x69);
+            this.btnDay17.Location = new Point(90, 105);
             this.btnDay17.Name = "btnDay17";
             this.btnDay17.Size = new Size(30, 20);
-            this.btnDay17.TabIndex = 0x26;
+            this.btnDay17.TabIndex = 38;
             this.btnDay17.Text = "99";
             this.btnDay16.BackColor = Color.White;
-            this.btnDay16.Location = new Point(0x3d, 0x69);
+            this.btnDay16.Location = new Point(61, 105);
             this.btnDay16.Name = "btnDay16";
             this.btnDay16.Size = new Size(30, 20);
-            this.btnDay16.TabIndex = 0x25;
+            this.btnDay16.TabIndex = 37;
             this.btnDay16.Text = "99";
             this.btnDay15.BackColor = Color.White;
-            this.btnDay15.Location = new Point(0x20, 0x69);
+            this.btnDay15.Location = new Point(32, 105);
             this.btnDay15.Name = "btnDay15";
             this.btnDay15.Size = new Size(30, 20);
-            this.btnDay15.TabIndex = 0x24;
+            this.btnDay15.TabIndex = 36;
             this.btnDay15.Text = "99";
             this.btnDay14.BackColor = Color.White;
             this.btnDay14.ForeColor = Color.Red;
-            this.btnDay14.Location = new Point(3, 0x69);
+            this.btnDay14.Location = new Point(3, 105);
             this.btnDay14.Name = "btnDay14";
             this.btnDay14.Size = new Size(30, 20);
-            this.btnDay14.TabIndex = 0x23;
+            this.btnDay14.TabIndex = 35;
             this.btnDay14.Text = "99";
             this.btnDay27.BackColor = Color.White;
             this.btnDay27.ForeColor = Color.Blue;
-            this.btnDay27.Location = new Point(0xb1, 0x7c);
+            this.btnDay27.Location = new Point(177, 124);
             this.btnDay27.Name = "btnDay27";
             this.btnDay27.Size = new Size(30, 20);
-            this.btnDay27.TabIndex = 0x30;
+            this.btnDay27.TabIndex = 48;
             this.btnDay27.Text = "99";
             this.btnDay26.BackColor = Color.White;
-            this.btnDay26.Location = new Point(0x94, 0x7c);
+            this.btnDay26.Location = new Point(148, 124);
             this.btnDay26.Name = "btnDay26";
             this.btnDay26.Size = new Size(30, 20);
-            this.btnDay26.TabIndex = 0x2f;
+            this.btnDay26.TabIndex = 47;
             this.btnDay26.Text = "99";
             this.btnDay25.BackColor = Color.White;
-            this.btnDay25.Location = new Point(0x77, 0x7c);
+            this.btnDay25.Location = new Point(119, 124);
             this.btnDay25.Name = "btnDay25";
             this.btnDay25.Size = new Size(30, 20);
-            this.btnDay25.TabIndex = 0x2e;
+            this.btnDay25.TabIndex = 46;
             this.btnDay25.Text = "99";
             this.btnDay24.BackColor = Color.White;
-            this.btnDay24.Location = new Point(90, 0x7c);
+            this.btnDay24.Location = new Point(90, 124);
             this.btnDay24.Name = "btnDay24";
             this.btnDay24.Size = new Size(30, 20);
-            this.btnDay24.TabIndex = 0x2d;
+            this.btnDay24.TabIndex = 45;
             this.btnDay24.Text = "99";
             this.btnDay23.BackColor = Color.White;
-            this.btnDay23.Location = new Point(0x3d, 0x7c);
+            this.btnDay23.Location = new Point(61, 124);
             this.btnDay23.Name = "btnDay23";
             this.btnDay23.Size = new Size(30, 20);
-            this.btnDay23.TabIndex = 0x2c;
+            this.btnDay23.TabIndex = 44;
             this.btnDay23.Text = "99";
             this.btnDay22.BackColor = Color.White;
-            this.btnDay22.Location = new Point(0x20, 0x7c);
+            this.btnDay22.Location = new Point(32, 124);
             this.btnDay22.Name = "btnDay22";
             this.btnDay22.Size = new Size(30, 20);
-            this.btnDay22.TabIndex = 0x2b;
+            this.btnDay22.TabIndex = 43;
             this.btnDay22.Text = "99";
             this.btnDay21.BackColor = Color.White;
             this.btnDay21.ForeColor = Color.Red;
-            this.btnDay21.Location = new Point(3, 0x7c);
+            this.btnDay21.Location = new Point(3, 124);
             this.btnDay21.Name = "btnDay21";
             this.btnDay21.Size = new Size(30, 20);
-            this.btnDay21.TabIndex = 0x2a;
+            this.btnDay21.TabIndex = 42;
             this.btnDay21.Text = "99";
             this.btnDay34.BackColor = Color.White;
             this.btnDay34.ForeColor = Color.Blue;
-            this.btnDay34.Location = new Point(0xb1, 0x8f);
+            this.btnDay34.Location = new Point(177, 143);
             this.btnDay34.Name = "btnDay34";
             this.btnDay34.Size = new Size(30, 20);
-            this.btnDay34.TabIndex = 0x37;
+            this.btnDay34.TabIndex = 55;
             this.btnDay34.Text = "99";
             this.btnDay33.BackColor = Color.White;
-            this.btnDay33.Location = new Point(0x94, 0x8f);
+            this.btnDay33.Location = new Point(148, 143);
             this.btnDay33.Name = "btnDay33";
             this.btnDay33.Size = new Size(30, 20);
-            this.btnDay33.TabIndex = 0x36;
+            this.btnDay33.TabIndex = 54;
             this.btnDay33.Text = "99";
             this.btnDay32.BackColor = Color.White;
-            this.btnDay32.Location = new Point(0x77, 0x8f);
+            this.btnDay32.Location = new Point(119, 143);
             this.btnDay32.Name = "btnDay32";
             this.btnDay32.Size = new Size(30, 20);
-            this.btnDay32.TabIndex = 0x35;
+            this.btnDay32.TabIndex = 53;
             this.btnDay32.Text = "99";
             this.btnDay31.BackColor = Color.White;
-            this.btnDay31.Location = new Point(90, 0x8f);
+            this.btnDay31.Location = new Point(90, 143);
             this.btnDay31.Name = "btnDay31";
             this.btnDay31.Size = new Size(30, 20);
-            this.btnDay31.TabIndex = 0x34;
+            this.btnDay31.TabIndex = 52;
             this.btnDay31.Text = "99";
             this.btnDay30.BackColor = Color.White;
-            this.btnDay30.Location = new Point(0x3d, 0x8f);
+            this.btnDay30.Location = new Point(61, 143);
             this.btnDay30.Name = "btnDay30";
             this.btnDay30.Size = new Size(30, 20);
-            this.btnDay30.TabIndex = 0x33;
+            this.btnDay30.TabIndex = 51;
             this.btnDay30.Text = "99";
             this.btnDay29.BackColor = Color.White;
-            this.btnDay29.Location = new Point(0x20, 0x8f);
+            this.btnDay29.Location = new Point(32, 143);
             this.btnDay29.Name = "btnDay29";
             this.btnDay29.Size = new Size(30, 20);
             this.btnDay29.TabIndex = 50;
             this.btnDay29.Text = "99";
             this.btnDay28.BackColor = Color.White;
             this.btnDay28.ForeColor = Color.Red;
-            this.btnDay28.Location = new Point(3, 0x8f);
+            this.btnDay28.Location = new Point(3, 143);
             this.btnDay28.Name = "btnDay28";
             this.btnDay28.Size = new Size(30, 20);
-            this.btnDay28.TabIndex = 0x31;
+            this.btnDay28.TabIndex = 49;
             this.btnDay28.Text = "99";
             this.btnDay41.BackColor = Color.White;
             this.btnDay41.ForeColor = Color.Blue;
-            this.btnDay41.Location = new Point(0xb1, 0xa2);
+            this.btnDay41.Location = new Point(177, 162);
             this.btnDay41.Name = "btnDay41";
             this.btnDay41.Size = new Size(30, 20);
-            this.btnDay41.TabIndex = 0x3e;
+            this.btnDay41.TabIndex = 62;
             this.btnDay41.Text = "99";
             this.btnDay40.BackColor = Color.White;
-            this.btnDay40.Location = new Point(0x94, 0xa2);
+            this.btnDay40.Location = new Point(148, 162);
             this.btnDay40.Name = "btnDay40";
             this.btnDay40.Size = new Size(30, 20);
-            this.btnDay40.TabIndex = 0x3d;
+            this.btnDay40.TabIndex = 61;
             this.btnDay40.Text = "99";
             this.btnDay39.BackColor = Color.White;
-            this.btnDay39.Location = new Point(0x77, 0xa2);
+            this.btnDay39.Location = new Point(119, 162);
             this.btnDay39.Name = "btnDay39";
             this.btnDay39.Size = new Size(30, 20);
             this.btnDay39.TabIndex = 60;
             this.btnDay39.Text = "99";
             this.btnDay38.BackColor = Color.White;
-            this.btnDay38.Location = new Point(90, 0xa2);
+            this.btnDay38.Location = new Point(90, 162);
             this.btnDay38.Name = "btnDay38";
             this.btnDay38.Size = new Size(30, 20);
-            this.btnDay38.TabIndex = 0x3b;
+            this.btnDay38.TabIndex = 59;
             this.btnDay38.Text = "99";
             this.btnDay37.BackColor = Color.White;
-            this.btnDay37.Location = new Point(0x3d, 0xa2);
+            this.btnDay37.Location = new Point(61, 162);
             this.btnDay37.Name = "btnDay37";
             this.btnDay37.Size = new Size(30, 20);
-            this.btnDay37.TabIndex = 0x3a;
+            this.btnDay37.TabIndex = 58;
             this.btnDay37.Text = "99";
             this.btnDay36.BackColor = Color.White;
-            this.btnDay36.Location = new Point(0x20, 0xa2);
+            this.btnDay36.Location = new Point(32, 162);
             this.btnDay36.Name = "btnDay36";
             this.btnDay36.Size = new Size(30, 20);
-            this.btnDay36.TabIndex = 0x39;
+            this.btnDay36.TabIndex = 57;
             this.btnDay36.Text = "99";
             this.btnDay35.BackColor = Color.White;
             this.btnDay35.ForeColor = Color.Red;
-            this.btnDay35.Location = new Point(3, 0xa2);
+            this.btnDay35.Location = new Point(3, 162);
             this.btnDay35.Name = "btnDay35";
             this.btnDay35.Size = new Size(30, 20);
-            this.btnDay35.TabIndex = 0x38;
+            this.btnDay35.TabIndex = 56;
             this.btnDay35.Text = "99";
-            this.lblDiff.Location = new Point(3, 0xb9);
+            this.lblDiff.Location = new Point(3, 185);
             this.lblDiff.Name = "lblDiff";
-            this.lblDiff.Size = new Size(0xcc, 0x15);
+            this.lblDiff.Size = new Size(204, 21);
             this.lblDiff.Text = "本日との差：10日(2007年12月12日)";
             base.AutoScaleDimensions = new SizeF(96f, 96f);
             base.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            base.ClientSize = new Size(240, 0x10c);
+            base.ClientSize = new Size(240, 268);
             base.ControlBox = false;
             base.Controls.Add(this.lblDiff);
             base.Controls.Add(this.btnDay41);
@@ -720,7 +720,7 @@ namespace 極窓Mobile
             this.m_intMonth = DateTime.Today.Month;
             this.m_intDay = DateTime.Today.Day;
             this.mSetDate();
-            for (int i = 0; i < 0x2a; i++)
+            for (int i = 0; i < 42; i++)
             {
                 if (this.m_btnDayArray[i].Text == this.m_intDay.ToString())
                 {
@@ -739,7 +739,7 @@ namespace 極窓Mobile
             if (this.m_btnDayArray[intIndex].Text != "")
             {
                 // Only cells holding a day go back to white, so empty cells stay gray.
-                for (int i = 0; i < 0x2a; i++)
+                for (int i = 0; i < 42; i++)
                 {
                     if (this.m_btnDayArray[i].Text.Length > 0)
                     {
@@ -779,9 +779,9 @@ namespace 極窓Mobile
                     this.m_intYear--;
                     // 1900 is the lowest year; stepping below it pins the state to January 1900,
                     // which is then shown.
-                    if (this.m_intYear < 0x76c)
+                    if (this.m_intYear < 1900)
                     {
-                        this.m_intYear = 0x76c;
+                        this.m_intYear = 1900;
                         this.m_intMonth = 1;
                     }
                     break;
@@ -793,9 +793,9 @@ namespace 極窓Mobile
                         this.m_intMonth = 12;
                         this.m_intYear--;
                     }
-                    if (this.m_intYear < 0x76c)
+                    if (this.m_intYear < 1900)
                     {
-                        this.m_intYear = 0x76c;
+                        this.m_intYear = 1900;
                         this.m_intMonth = 1;
                         return;
                     }
@@ -821,7 +821,7 @@ namespace 極窓Mobile
             {
                 this.m_intDay = this.m_intMaxDate;
             }
-            for (int i = 0; i < 0x2a; i++)
+            for (int i = 0; i < 42; i++)
             {
                 if (this.m_btnDayArray[i].Text == this.m_intDay.ToString())
                 {
@@ -842,38 +842,38 @@ namespace 極窓Mobile
 
         /// <summary>
         /// Rows with the same month and day but different year ranges give a holiday whose name
-        /// changed over time. 0x270f is 9999, the largest year DateTime allows, so it leaves a rule
+        /// changed over time. 9999 is the largest year DateTime allows, so it leaves a rule
         /// open-ended. The equinox rows use 90 and 91, which fall outside both ranges that mSetDate
         /// reads, so they add no day there; mGetHoliday supplies that date instead.
         /// </summary>
         private void mSetDateData()
         {
             int intID = 0;
-            this.mSetDateData2(intID, 1, 1, 0x76d, 0x270f, "元日");
-            this.mSetDateData2(++intID, 1, 15, 0x76d, 0x7cf, "成人の日");
-            this.mSetDateData2(++intID, 1, 0x33, 0x7d0, 0x270f, "成人の日");
-            this.mSetDateData2(++intID, 2, 11, 0x7af, 0x270f, "建国記念の日");
-            this.mSetDateData2(++intID, 2, 0x18, 0x7c5, 0x7c5, "昭和天皇大葬の礼");
-            this.mSetDateData2(++intID, 3, 90, 0x76d, 0x270f, "春分の日");
-            this.mSetDateData2(++intID, 4, 0x1d, 1927, 1988, "天皇誕生日");
-            this.mSetDateData2(++intID, 4, 0x1d, 1989, 0x7d6, "みどりの日");
-            this.mSetDateData2(++intID, 4, 0x1d, 0x7d7, 0x270f, "昭和の日");
-            this.mSetDateData2(++intID, 5, 3, 0x76d, 0x270f, "憲法記念日");
-            this.mSetDateData2(++intID, 5, 4, 0x76d, 0x7d6, "国民の休日");
-            this.mSetDateData2(++intID, 5, 4, 0x7d7, 0x270f, "みどりの日");
-            this.mSetDateData2(++intID, 5, 5, 1948, 0x270f, "子供の日");
+            this.mSetDateData2(intID, 1, 1, 1901, 9999, "元日");
+            this.mSetDateData2(++intID, 1, 15, 1901, 1999, "成人の日");
+            this.mSetDateData2(++intID, 1, 51, 2000, 9999, "成人の日");
+            this.mSetDateData2(++intID, 2, 11, 1967, 9999, "建国記念の日");
+            this.mSetDateData2(++intID, 2, 24, 1989, 1989, "昭和天皇大葬の礼");
+            this.mSetDateData2(++intID, 3, 90, 1901, 9999, "春分の日");
+            this.mSetDateData2(++intID, 4, 29, 1927, 1988, "天皇誕生日");
+            this.mSetDateData2(++intID, 4, 29, 1989, 2006, "みどりの日");
+            this.mSetDateData2(++intID, 4, 29, 2007, 9999, "昭和の日");
+            this.mSetDateData2(++intID, 5, 3, 1901, 9999, "憲法記念日");
+            this.mSetDateData2(++intID, 5, 4, 1901, 2006, "国民の休日");
+            this.mSetDateData2(++intID, 5, 4, 2007, 9999, "みどりの日");
+            this.mSetDateData2(++intID, 5, 5, 1948, 9999, "子供の日");
             this.mSetDateData2(++intID, 6, 9, 1993, 1993, "皇太子結婚の儀");
-            this.mSetDateData2(++intID, 7, 20, 1995, 0x7d2, "海の日");
-            this.mSetDateData2(++intID, 7, 0x3d, 0x7d3, 0x270f, "海の日");
-            this.mSetDateData2(++intID, 9, 15, 1966, 0x7d2, "敬老の日");
-            this.mSetDateData2(++intID, 9, 0x3d, 0x7d3, 0x270f, "敬老の日");
-            this.mSetDateData2(++intID, 9, 0x5b, 1948, 0x270f, "秋分の日");
-            this.mSetDateData2(++intID, 10, 10, 1966, 0x7cf, "体育の日");
-            this.mSetDateData2(++intID, 10, 0x33, 0x7d0, 0x270f, "体育の日");
-            this.mSetDateData2(++intID, 11, 3, 0x74c, 0x270f, "文化の日");
+            this.mSetDateData2(++intID, 7, 20, 1995, 2002, "海の日");
+            this.mSetDateData2(++intID, 7, 61, 2003, 9999, "海の日");
+            this.mSetDateData2(++intID, 9, 15, 1966, 2002, "敬老の日");
+            this.mSetDateData2(++intID, 9, 61, 2003, 9999, "敬老の日");
+            this.mSetDateData2(++intID, 9, 91, 1948, 9999, "秋分の日");
+            this.mSetDateData2(++intID, 10, 10, 1966, 1999, "体育の日");
+            this.mSetDateData2(++intID, 10, 51, 2000, 9999, "体育の日");
+            this.mSetDateData2(++intID, 11, 3, 1868, 9999, "文化の日");
             this.mSetDateData2(++intID, 11, 12, 1990, 1990, "今上天皇即位の礼");
-            this.mSetDateData2(++intID, 11, 0x17, 1948, 0x270f, "勤労感謝の日");
-            this.mSetDateData2(++intID, 12, 0x17, 0x7c5, 0x270f, "天皇誕生日");
+            this.mSetDateData2(++intID, 11, 23, 1948, 9999, "勤労感謝の日");
+            this.mSetDateData2(++intID, 12, 23, 1989, 9999, "天皇誕生日");
         }
 
         private void mGetHolidayData(int nYear, int nMonth, ref ArrayList alHolidayList)
@@ -936,7 +936,7 @@ namespace 極窓Mobile
             DateTime time3 = DateTime.Parse(this.m_intYear + @"/" + this.m_intMonth.ToString("00") + @"/01");
             // Every cell is blanked and grayed first, so cells outside the month stay empty and
             // mMasu_Click ignores them.
-            for (i = 0; i < 0x2a; i++)
+            for (i = 0; i < 42; i++)
             {
                 this.m_btnDayArray[i].Text = "";
                 this.m_btnDayArray[i].BackColor = Color.LightGray;
@@ -944,7 +944,7 @@ namespace 極窓Mobile
             list = new ArrayList();
             this.mGetHolidayData(this.m_intYear, this.m_intMonth, ref list);
             // The array outlives each month, so the previous month's names must be cleared.
-            for (i = 1; i <= 0x1f; i++)
+            for (i = 1; i <= 31; i++)
             {
                 this.m_strHoliday[i] = "";
             }
@@ -953,7 +953,7 @@ namespace 極窓Mobile
             for (i = 0; i < list.Count; i++)
             {
                 ST_HolidayList list2 = (ST_HolidayList)list[i];
-                if ((list2.intDate >= 1) && (list2.intDate <= 0x1f))
+                if ((list2.intDate >= 1) && (list2.intDate <= 31))
                 {
                     this.m_strHoliday[list2.intDate] = list2.strName;
                     DateTime time = DateTime.Parse(this.m_intYear + @"/" + this.m_intMonth + @"/" + list2.intDate);
@@ -964,7 +964,7 @@ namespace 極窓Mobile
                         this.m_strHoliday[list2.intDate + 1] = "振り替え休日";
                     }
                 }
-                if ((list2.intDate >= 40) && (list2.intDate <= 0x4c))
+                if ((list2.intDate >= 40) && (list2.intDate <= 76))
                 {
                     // For 51 this gives week 2 and weekday 1, so the day is the first Monday in
                     // days 1 to 7, plus 7.
