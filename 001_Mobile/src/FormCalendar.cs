@@ -105,7 +105,7 @@ namespace 極窓Mobile
         }
         private string[] strCalen;
         private Button[] m_btnDayArray;
-        private FormCalendar.T_DATEDATA[] f_tDateData;
+        private T_DATEDATA[] f_tDateData;
 
         /// <summary>
         /// コンストラクタ
@@ -195,8 +195,6 @@ namespace 極窓Mobile
             // The rule table and the button array must both be ready before mSetDate, which reads
             // them.
             this.mSetDateData();
-            this.m_intYear = DateTime.Today.Year;
-            this.m_intMonth = DateTime.Today.Month;
             this.m_intYear = DateTime.Today.Year;
             this.m_intMonth = DateTime.Today.Month;
             this.m_intDay = DateTime.Today.Day;
@@ -748,14 +746,13 @@ namespace 極窓Mobile
                 }
                 // The day is padded so the text reads yyyy/MM/dd, which DateTime.Parse reads back
                 // below.
-                string str = ((this.m_btnDayArray[intIndex].Text.Length == 1) ? ("0" + this.m_btnDayArray[intIndex].Text) : this.m_btnDayArray[intIndex].Text);
-                this.txtDayNow.Text = this.m_intYear + @"/" + this.m_intMonth.ToString("00") + @"/" + str;
+                string strDay = ((this.m_btnDayArray[intIndex].Text.Length == 1) ? ("0" + this.m_btnDayArray[intIndex].Text) : this.m_btnDayArray[intIndex].Text);
+                this.txtDayNow.Text = this.m_intYear + "/" + this.m_intMonth.ToString("00") + "/" + strDay;
                 // Signed whole days from today, negative for past dates.
-                long num2 = Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day, DateTime.Today, DateTime.Parse(this.txtDayNow.Text), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1);
-                string text = ClassDate.gGetDateSpanYMD(DateTime.Today, DateTime.Parse(this.txtDayNow.Text));
-                this.lblDiff.Text = "本日との差：" + num2.ToString() + "日";
-                Label label = this.lblDiff;
-                label.Text += @"(" + text + ")";
+                long lngDiff = Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day, DateTime.Today, DateTime.Parse(this.txtDayNow.Text), Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1);
+                string strSpan = ClassDate.gGetDateSpanYMD(DateTime.Today, DateTime.Parse(this.txtDayNow.Text));
+                this.lblDiff.Text = "本日との差：" + lngDiff.ToString() + "日";
+                this.lblDiff.Text += "(" + strSpan + ")";
                 this.m_btnDayArray[intIndex].BackColor = Color.LightGreen;
                 // m_intDay is kept so that month moves can select the same day again.
                 this.m_intDay = int.Parse(this.m_btnDayArray[intIndex].Text);
@@ -880,21 +877,21 @@ namespace 極窓Mobile
         {
             try
             {
-                FormCalendar.ST_HolidayList list;
+                ST_HolidayList stHoliday;
                 for (int i = 0; i < this.f_tDateData.Length; i++)
                 {
                     // Both year bounds are inclusive.
                     if (((this.f_tDateData[i].nYear1 <= nYear) && (this.f_tDateData[i].nYear2 >= nYear)) && (this.f_tDateData[i].nMonth == nMonth))
                     {
-                        list.intDate = this.f_tDateData[i].nDate;
-                        list.strName = this.f_tDateData[i].strName;
-                        alHolidayList.Add(list);
+                        stHoliday.intDate = this.f_tDateData[i].nDate;
+                        stHoliday.strName = this.f_tDateData[i].strName;
+                        alHolidayList.Add(stHoliday);
                     }
                 }
             }
-            catch (Exception exception)
+            catch (Exception ex)
             {
-                MessageBox.Show(exception.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -914,10 +911,10 @@ namespace 極窓Mobile
                 }
                 // DateDiff by year counts calendar-year boundaries, so this is datDate.Year minus
                 // 1996, and it is negative for earlier years.
-                long num = Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Year, this.m_dtHoliday, datDate, Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1);
+                long lngYears = Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Year, this.m_dtHoliday, datDate, Microsoft.VisualBasic.FirstDayOfWeek.Sunday, Microsoft.VisualBasic.FirstWeekOfYear.Jan1);
                 // For 2000, 4 times 365.2422 is 1460.97 days. Added to 1996/03/20 05:14:13, that
                 // gives about 2000/03/20 04:29.
-                this.m_dtHoliday = this.m_dtHoliday.AddDays(365.2422 * ((double)num));
+                this.m_dtHoliday = this.m_dtHoliday.AddDays(365.2422 * lngYears);
             }
         }
 
@@ -925,15 +922,14 @@ namespace 極窓Mobile
         {
             int i;
             Color color;
-            ArrayList list;
-            int num2;
-            int num3;
-            int num4;
-            DateTime time2;
-            int num6;
-            int num7;
+            ArrayList alHolidayList;
+            int intWeek;
+            int intWeekDay;
+            int intDay;
+            DateTime dtDay;
+            int intFirstWeekDay;
             // First day of the shown month; its weekday fixes where the grid starts.
-            DateTime time3 = DateTime.Parse(this.m_intYear + @"/" + this.m_intMonth.ToString("00") + @"/01");
+            DateTime dtFirst = DateTime.Parse(this.m_intYear + "/" + this.m_intMonth.ToString("00") + "/01");
             // Every cell is blanked and grayed first, so cells outside the month stay empty and
             // mMasu_Click ignores them.
             for (i = 0; i < 42; i++)
@@ -941,8 +937,8 @@ namespace 極窓Mobile
                 this.m_btnDayArray[i].Text = "";
                 this.m_btnDayArray[i].BackColor = Color.LightGray;
             }
-            list = new ArrayList();
-            this.mGetHolidayData(this.m_intYear, this.m_intMonth, ref list);
+            alHolidayList = new ArrayList();
+            this.mGetHolidayData(this.m_intYear, this.m_intMonth, ref alHolidayList);
             // The array outlives each month, so the previous month's names must be cleared.
             for (i = 1; i <= 31; i++)
             {
@@ -950,50 +946,50 @@ namespace 極窓Mobile
             }
             // Later writes replace earlier ones, so the equinox names set below overwrite anything
             // written by this loop.
-            for (i = 0; i < list.Count; i++)
+            for (i = 0; i < alHolidayList.Count; i++)
             {
-                ST_HolidayList list2 = (ST_HolidayList)list[i];
-                if ((list2.intDate >= 1) && (list2.intDate <= 31))
+                ST_HolidayList stHoliday = (ST_HolidayList)alHolidayList[i];
+                if ((stHoliday.intDate >= 1) && (stHoliday.intDate <= 31))
                 {
-                    this.m_strHoliday[list2.intDate] = list2.strName;
-                    DateTime time = DateTime.Parse(this.m_intYear + @"/" + this.m_intMonth + @"/" + list2.intDate);
-                    if (time.DayOfWeek == DayOfWeek.Sunday)
+                    this.m_strHoliday[stHoliday.intDate] = stHoliday.strName;
+                    DateTime dtDate = DateTime.Parse(this.m_intYear + "/" + this.m_intMonth + "/" + stHoliday.intDate);
+                    if (dtDate.DayOfWeek == DayOfWeek.Sunday)
                     {
                         // Only the next day is marked. If a later row names that day, its name
                         // replaces the mark.
-                        this.m_strHoliday[list2.intDate + 1] = "振り替え休日";
+                        this.m_strHoliday[stHoliday.intDate + 1] = "振り替え休日";
                     }
                 }
-                if ((list2.intDate >= 40) && (list2.intDate <= 76))
+                if ((stHoliday.intDate >= 40) && (stHoliday.intDate <= 76))
                 {
                     // For 51 this gives week 2 and weekday 1, so the day is the first Monday in
                     // days 1 to 7, plus 7.
-                    num2 = int.Parse(list2.intDate.ToString().Substring(0, 1)) - 3;
-                    string str = list2.intDate.ToString();
-                    num3 = int.Parse(str.Substring(str.Length - 1, 1));
-                    for (num4 = 1; num4 <= 7; num4++)
+                    intWeek = int.Parse(stHoliday.intDate.ToString().Substring(0, 1)) - 3;
+                    string strDate = stHoliday.intDate.ToString();
+                    intWeekDay = int.Parse(strDate.Substring(strDate.Length - 1, 1));
+                    for (intDay = 1; intDay <= 7; intDay++)
                     {
-                        if (((int)DateTime.Parse(this.m_intYear + @"/" + this.m_intMonth + @"/" + num4).DayOfWeek) == num3)
+                        if (((int)DateTime.Parse(this.m_intYear + "/" + this.m_intMonth + "/" + intDay).DayOfWeek) == intWeekDay)
                         {
-                            this.m_strHoliday[num4 + (7 * (num2 - 1))] = list2.strName;
-                            if (num3 == 0)
+                            this.m_strHoliday[intDay + (7 * (intWeek - 1))] = stHoliday.strName;
+                            if (intWeekDay == 0)
                             {
-                                this.m_strHoliday[(num4 + (7 * (num2 - 1))) + 1] = "振り替え休日";
+                                this.m_strHoliday[(intDay + (7 * (intWeek - 1))) + 1] = "振り替え休日";
                             }
                             break;
                         }
                     }
                 }
             }
-            this.mGetHoliday(time3);
+            this.mGetHoliday(dtFirst);
             // Acts only when the computed equinox falls in the shown month.
-            if (this.m_dtHoliday.Month == time3.Month)
+            if (this.m_dtHoliday.Month == dtFirst.Month)
             {
-                if (time3.Month == 3)
+                if (dtFirst.Month == 3)
                 {
                     this.m_strHoliday[this.m_dtHoliday.Day] = "春分の日";
                 }
-                if (time3.Month == 9)
+                if (dtFirst.Month == 9)
                 {
                     this.m_strHoliday[this.m_dtHoliday.Day] = "秋分の日";
                 }
@@ -1002,18 +998,18 @@ namespace 極窓Mobile
                     this.m_strHoliday[this.m_dtHoliday.Day + 1] = "振り替え休日";
                 }
             }
-            // Weekday of the 1st. Day d goes in cell d - 1 + num6.
-            num6 = (int)time3.DayOfWeek;
+            // Weekday of the 1st. Day d goes in cell d - 1 + intFirstWeekDay.
+            intFirstWeekDay = (int)dtFirst.DayOfWeek;
             for (i = 0; i <= 30; i++)
             {
-                time2 = time3.AddDays((double)i);
+                dtDay = dtFirst.AddDays(i);
                 // Stops at the first day of the next month, so i then equals the month's length.
-                if (time3.Month != time2.Month)
+                if (dtFirst.Month != dtDay.Month)
                 {
                     this.m_intMaxDate = i;
                     break;
                 }
-                switch (time2.DayOfWeek)
+                switch (dtDay.DayOfWeek)
                 {
                     case DayOfWeek.Sunday:
                         color = Color.Red;
@@ -1028,14 +1024,13 @@ namespace 極窓Mobile
                         break;
                 }
                 // A holiday name turns any weekday red.
-                if (this.m_strHoliday[time2.Day] != "")
+                if (this.m_strHoliday[dtDay.Day] != "")
                 {
                     color = Color.Red;
                 }
-                this.m_btnDayArray[i + num6].ForeColor = color;
-                num7 = i + 1;
-                this.m_btnDayArray[i + num6].Text = num7.ToString();
-                this.m_btnDayArray[i + num6].BackColor = Color.White;
+                this.m_btnDayArray[i + intFirstWeekDay].ForeColor = color;
+                this.m_btnDayArray[i + intFirstWeekDay].Text = (i + 1).ToString();
+                this.m_btnDayArray[i + intFirstWeekDay].BackColor = Color.White;
             }
             // Reached either after the break or after 31 days; in both cases this is the number of
             // days in the month.
