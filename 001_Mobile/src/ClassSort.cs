@@ -11,10 +11,7 @@ namespace 極窓Mobile
 		/// <summary>
 		/// ListViewの列ソートを行います。
 		/// </summary>
-		public static void gLsvSort(ref System.Windows.Forms.ListView lsvTemp,int intColumn,bool bolLsvExt_Sort){
-			// This ColHeader only carries the direction flag and is never added to the list view.
-			ColHeader cheader = new ColHeader(lsvTemp.Columns[intColumn].Text,lsvTemp.Columns[intColumn].Width,lsvTemp.Columns[intColumn].TextAlign);
-			cheader.ascending = bolLsvExt_Sort;
+		public static void gLsvSort(ref System.Windows.Forms.ListView lsvTemp,int intColumn,bool bolAscending){
 			int itemCount = lsvTemp.Items.Count;
       
 			// Repainting is suspended while every item is removed and re-added.
@@ -23,7 +20,7 @@ namespace 極窓Mobile
 			for (int i = 0; i < itemCount; i++){
 				arrayList.Add(new SortWrapper(lsvTemp.Items[i],intColumn));
 			}
-			arrayList.Sort(0,arrayList.Count,new SortWrapper.SortComparer(cheader.ascending));
+			arrayList.Sort(0,arrayList.Count,new SortWrapper.SortComparer(bolAscending));
 			// The wrappers hold the original ListViewItem objects, so the same items go back in
 			// sorted order.
 			lsvTemp.Items.Clear();

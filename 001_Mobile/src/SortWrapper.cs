@@ -65,8 +65,8 @@ namespace 極窓Mobile
 				SortWrapper sortX = (SortWrapper) x;
 				SortWrapper sortY = (SortWrapper) y;
 
-				string xText = (string) sortX.sortItem.SubItems[sortX.sortColumn].Text;
-				string yText = (string) sortY.sortItem.SubItems[sortY.sortColumn].Text;
+				string xText = sortX.sortItem.SubItems[sortX.sortColumn].Text;
+				string yText = sortY.sortItem.SubItems[sortY.sortColumn].Text;
             
 				// Cells compare as culture-sensitive strings, so "10" orders before "9".
 				// Descending order negates the result.
