@@ -98,20 +98,20 @@ namespace 極窓Mobile
             // the file. OPEN_EXISTING never creates a missing file.
             int fileHandle = CreateFile(strFile, GENERIC_WRITE, 0, 0, OPEN_EXISTING, 0, 0);
 
-            long creationTimeOfUnknownKind, lastWriteTimeOfUnknownKind, lastAccessTimeOfUnknownKind = 0;
+            long localCreationTime, localLastWriteTime, localLastAccessTime = 0;
             long creationTime, lastWriteTime, lastAccessTime = 0;
 
             //更新時刻のセット
-            SystemTimeToFileTime(ref timeCreationTime, out creationTimeOfUnknownKind);
-            SystemTimeToFileTime(ref timeLastWriteTime, out lastWriteTimeOfUnknownKind);
-            SystemTimeToFileTime(ref timeLastAccessTime, out lastAccessTimeOfUnknownKind);
+            SystemTimeToFileTime(ref timeCreationTime, out localCreationTime);
+            SystemTimeToFileTime(ref timeLastWriteTime, out localLastWriteTime);
+            SystemTimeToFileTime(ref timeLastAccessTime, out localLastAccessTime);
 
             // The converted values still count local time, so they are shifted to UTC here.
             // Without this step, the file shows times moved by the zone offset: 09:00 entered at
             // UTC+9 is stored as 00:00 UTC.
-            LocalFileTimeToFileTime(ref creationTimeOfUnknownKind, out creationTime);
-            LocalFileTimeToFileTime(ref lastWriteTimeOfUnknownKind, out lastWriteTime);
-            LocalFileTimeToFileTime(ref lastAccessTimeOfUnknownKind, out lastAccessTime);
+            LocalFileTimeToFileTime(ref localCreationTime, out creationTime);
+            LocalFileTimeToFileTime(ref localLastWriteTime, out lastWriteTime);
+            LocalFileTimeToFileTime(ref localLastAccessTime, out lastAccessTime);
 
             // Access is passed before write to follow the native parameter order, which differs
             // from this method's parameter order.
