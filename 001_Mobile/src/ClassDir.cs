@@ -131,8 +131,8 @@ namespace 極窓Mobile
                 /* サブディレクトリ取得 */
 				foreach( string directoryName in folderList )
 				{
-					sNode = nodeTemp.Add( Path.GetFileName( directoryName.ToString() ) );
-					subDir = new DirectoryInfo( directoryName.ToString() );
+					sNode = nodeTemp.Add( Path.GetFileName( directoryName ) );
+					subDir = new DirectoryInfo( directoryName );
 					/* テンポラリーのとき */
 					if( (subDir.Attributes & myAttributes) == myAttributes ) {
 						sNode.ImageIndex = 2;

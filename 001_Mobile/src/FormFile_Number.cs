@@ -184,8 +184,6 @@ namespace 極窓Mobile
             this.p_intMode = this.cboMode.SelectedIndex + 1;
 
             this.p_bolOK = true;
-
-            this.p_bolOK = true;
             this.Close();
         }
         #endregion

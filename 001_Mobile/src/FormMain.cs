@@ -603,7 +603,7 @@ namespace 極窓Mobile {
             Rectangle rctScreen = Screen.PrimaryScreen.Bounds;
 			// If either side of the screen is at least 640 pixels, the 32-pixel tree icons are
 			// used. A 480x640 portrait screen therefore gets the large set.
-			if(rctScreen.Width >= 640 || Screen.PrimaryScreen.Bounds.Height >= 640) {
+			if(rctScreen.Width >= 640 || rctScreen.Height >= 640) {
 				// VGA 対応
 				trvDir.ImageList = imageListIcon32;
 			} else {
@@ -738,8 +738,8 @@ namespace 極窓Mobile {
 			lsvFile.Items.Clear();
 			for(int c = 0;c < strFullPath.Length;c++) {
 				ListViewItem Item = new ListViewItem();
-				Item.Text = System.IO.Path.GetFileName(strFullPath[c].ToString());
-				Item.SubItems.Add(System.IO.Path.GetExtension(strFullPath[c].ToString()));
+				Item.Text = System.IO.Path.GetFileName(strFullPath[c]);
+				Item.SubItems.Add(System.IO.Path.GetExtension(strFullPath[c]));
 				// The third column is a history column with zero width. It starts empty here.
 				Item.SubItems.Add("");
 				// Every file starts checked.
@@ -771,8 +771,8 @@ namespace 極窓Mobile {
 			txtInfoSub.Text = "";
 			for(int c = 0;c < strFullPath.Length;c++) {
 				ListViewItem Item = new ListViewItem();
-				Item.Text = System.IO.Path.GetFileName(strFullPath[c].ToString());
-				Item.SubItems.Add(System.IO.Path.GetExtension(strFullPath[c].ToString()));
+				Item.Text = System.IO.Path.GetFileName(strFullPath[c]);
+				Item.SubItems.Add(System.IO.Path.GetExtension(strFullPath[c]));
 				Item.SubItems.Add("");
 
 				// The dot is stripped the same way as in the file list.
