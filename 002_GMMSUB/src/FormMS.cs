@@ -283,7 +283,7 @@ namespace GMM_SUB
             int intHeight ;
             Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
             intWidth = r.Width;
-            intHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+            intHeight = r.Height;
             //全画面時が 1200 , 960 を考慮
             mXmlLoad();
             // When the screen width plus height is 1100 or more, the buttons and offsets are
@@ -309,9 +309,9 @@ namespace GMM_SUB
             // With 15 mines that is 7 + 1 = 8 and with 5 it is 3, so only one player can reach it.
             m_intPlayWinNum = Convert.ToInt32(ClassNT.gToRoundDown(num, 0)) + 1;
 
-            int intLenX;
-            int intWidth;
-            int intHeight;
+            int intIndex;
+            int intRow;
+            int intCol;
 
             // The previous game's font goes with its buttons, which are disposed below.
             if(this.m_fntTemp != null) this.m_fntTemp.Dispose();
@@ -336,10 +336,10 @@ namespace GMM_SUB
             // change between games. Left in place they would stay in Controls.
             if( btnButtons != null)
             {
-                for(intLenX=0 ; intLenX < this.btnButtons.Length ; intLenX++)
+                for(intIndex=0 ; intIndex < this.btnButtons.Length ; intIndex++)
                 {
-                    this.btnButtons[intLenX].Visible = false ;
-                    this.btnButtons[intLenX].Dispose() ;
+                    this.btnButtons[intIndex].Visible = false ;
+                    this.btnButtons[intIndex].Dispose() ;
                 }
             }
 
@@ -356,14 +356,13 @@ namespace GMM_SUB
                 this.btnButtons[cnt].TabIndex = cnt;
                 this.btnButtons[cnt].Font = this.m_fntTemp ;
 
-                // Despite the names, intHeight is the column (cnt % m_intLenX) and intWidth is the
-                // row. For cnt 23 on a 10 wide board that is column 3, row 2, so x = 10*s +
-                // 3*21*s, where s is m_intScreen.
-                intHeight = (cnt + m_intLenX) % m_intLenX;
-                intWidth = (cnt / m_intLenX);
+                // For cnt 23 on a 10 wide board that is column 3, row 2, so x = 10*s + 3*21*s,
+                // where s is m_intScreen.
+                intCol = (cnt + m_intLenX) % m_intLenX;
+                intRow = (cnt / m_intLenX);
                 // Rows start at the top of the hidden btnPos placeholder, so moving btnPos in the
                 // designer moves the whole grid.
-                this.btnButtons[cnt].Location = new System.Drawing.Point(10 * this.m_intScreen + (intHeight * this.m_intBtnSize) * this.m_intScreen, (intWidth * this.m_intBtnSize) * this.m_intScreen + this.btnPos.Top );
+                this.btnButtons[cnt].Location = new System.Drawing.Point(10 * this.m_intScreen + (intCol * this.m_intBtnSize) * this.m_intScreen, (intRow * this.m_intBtnSize) * this.m_intScreen + this.btnPos.Top );
                 this.btnButtons[cnt].Click += new System.EventHandler(this.btnButtons_Click);
                 this.btnButtons[cnt].TabStop = false ;
                 this.Controls.Add(this.btnButtons[cnt]);
@@ -731,7 +730,7 @@ namespace GMM_SUB
         {
             int cnt ;
             // The elapsed time is kept only as the text of txtTime, which mReset sets to "0".
-            cnt = int.Parse(this.txtTime.Text.ToString()) + 1 ;
+            cnt = int.Parse(this.txtTime.Text) + 1 ;
             this.txtTime.Text = cnt.ToString() ;
         }
 
