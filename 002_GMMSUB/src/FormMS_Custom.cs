@@ -87,7 +87,7 @@ namespace GMM_SUB
             objNT.intSize = cboSize.SelectedIndex + 1;
             // The target count is stored as the number shown, not as its index, so "25" is saved
             // as 25.
-            objNT.intBom = (int)Int32.Parse(cboBom.Text);
+            objNT.intBom = Int32.Parse(cboBom.Text);
             p_intPlay = objNT.intPlay;
             p_intSize = objNT.intSize;
             p_intBom = objNT.intBom;

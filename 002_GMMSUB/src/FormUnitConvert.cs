@@ -346,8 +346,8 @@ namespace GMM_SUB
 
         private void cboType_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            ArrayList c1 = new ArrayList();
-            Hashtable h = new Hashtable();
+            ArrayList c1;
+            Hashtable h;
 
             // The index of cboType doubles as the index into m_colData, so both must keep the same
             // order.
@@ -382,8 +382,8 @@ namespace GMM_SUB
             Cursor.Current = Cursors.WaitCursor;
 
             double dblRet;
-            ArrayList c1 = new ArrayList();
-            Hashtable h = new Hashtable();
+            ArrayList c1;
+            Hashtable h;
 
             c1 = (ArrayList)m_colData[cboType.SelectedIndex];
             h = (Hashtable)c1[cboUnit.SelectedIndex];
