@@ -302,12 +302,12 @@ namespace GMM_SUB
         /// 画面のサイズ変更
         /// </summary>
         private void mScreenSet() {
-            double num;
-            num = Convert.ToDouble(m_intBom);
-            num = num / 2;
+            double dblHalf;
+            dblHalf = Convert.ToDouble(m_intBom);
+            dblHalf = dblHalf / 2;
             // The versus win threshold is a strict majority of the mines, floor(m_intBom / 2) + 1.
             // With 15 mines that is 7 + 1 = 8 and with 5 it is 3, so only one player can reach it.
-            m_intPlayWinNum = Convert.ToInt32(ClassNT.gToRoundDown(num, 0)) + 1;
+            m_intPlayWinNum = Convert.ToInt32(ClassNT.gToRoundDown(dblHalf, 0)) + 1;
 
             int intIndex;
             int intRow;
@@ -376,8 +376,8 @@ namespace GMM_SUB
         /// クリックイベント
         /// </summary>
         private void btnButtons_Click(object sender, System.EventArgs e) {
-            int loop1;
-            int loop3;
+            int intOpenNum;
+            int intPlayer;
             int intMax;
             int intWin;
             int intKazu;
@@ -418,11 +418,11 @@ namespace GMM_SUB
                         this.tmrSecond.Enabled = false ;
                         // The count is taken before the mine is added, so the message shows how
                         // many safe panels were opened.
-                        loop1 = m_intOpenPanelNum;
+                        intOpenNum = m_intOpenPanelNum;
                         m_intOpenPanelNum = m_intOpenPanelNum + 1;
                         mInfoText() ;
                         ((Button)sender).Text = MC_MARK_BOM;
-                        MessageBox.Show("YOU LOSE (" + loop1.ToString() + "パネル)",ClassConst.p_cAPP_NAME,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Asterisk,System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                        MessageBox.Show("YOU LOSE (" + intOpenNum.ToString() + "パネル)",ClassConst.p_cAPP_NAME,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Asterisk,System.Windows.Forms.MessageBoxDefaultButton.Button1);
                         mSetEnd();
                         ((Button)sender).BackColor = M_CLR_BM ;
                         return ;
@@ -526,10 +526,10 @@ namespace GMM_SUB
                 for(intKazu=1 ; intKazu<=m_intPlay ; intKazu++){
                     if(intMax < m_intStar[intKazu])intMax = m_intStar[intKazu];
                 }
-                for(loop3=1 ; loop3 <= m_intPlay ; loop3++) {
-                    if ( intMax == m_intStar[loop3]) {
+                for(intPlayer=1 ; intPlayer <= m_intPlay ; intPlayer++) {
+                    if ( intMax == m_intStar[intPlayer]) {
                         chk += 1;
-                        intWin =  loop3 ;
+                        intWin =  intPlayer ;
                     }
                 }
                 if(1 < chk) {
